@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using AlnoZa.BurnUtils;
-using AlnoZa.DiscBurnerApi.MediaItem;
+using DVDVideoSoft.BurnUtils;
+using DVDVideoSoft.DiscBurnerApi.MediaItem;
 
 namespace FreeDiscBurner
 {

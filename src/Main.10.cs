@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using AlnoZa.AppFx;
-using AlnoZa.BurnUtils;
+using DVDVideoSoft.AppFx;
+using DVDVideoSoft.BurnUtils;
 
 namespace FreeDiscBurner
 {
@@ -25,13 +25,13 @@ namespace FreeDiscBurner
 			ComponentResourceManager rm = new ComponentResourceManager(GetType());
 
 			NameColumnHeader.Text = rm.GetString("name");
-			H2jAjngPl9.Text = rm.GetString("size");
+			sizeColumnHeader.Text = rm.GetString("size");
 			PathColumnHeader.Text = rm.GetString("path");
 			DateColumnHeader.Text = rm.GetString("date");
 
-			PromptLabel.Text = AlnoZa.BurnUtils.StringResources.PleaseInsertDisc;
-			DriveLabel.Text = AlnoZa.DiscUtils.StringResources.Drive;
-			BurnButton.Text = AlnoZa.BurnUtils.StringResources.Burn;
+			PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
+			DriveLabel.Text = DVDVideoSoft.DiscUtils.StringResources.Drive;
+			BurnButton.Text = DVDVideoSoft.BurnUtils.StringResources.Burn;
 
 			if (Log.IsInfoEnabled)
 			{
@@ -104,15 +104,15 @@ namespace FreeDiscBurner
 				}
 				else
 				{
-					PromptLabel.Text = AlnoZa.BurnUtils.StringResources.PleaseInsertDisc;
+					PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
 				}
-				Fh1AtDscag.Visible = true;
+				warningPanel.Visible = true;
 				// The prompt stays hidden while isBurnComplete is true.
 				PromptLabel.Visible = !isBurnComplete;
 			}
 			else
 			{
-				Fh1AtDscag.Visible = false;
+				warningPanel.Visible = false;
 				PromptLabel.Visible = false;
 			}
 
@@ -166,12 +166,12 @@ namespace FreeDiscBurner
 			// 1,048,576 K is exactly 1 and still shows as 1024.00 MB.
 			if (occupiedG > 1)
 			{
-				OccupiedSpaceLabel.Text = string.Concat(AlnoZa.BurnUtils.StringResources.OccupiedSpace, ": ",
+				OccupiedSpaceLabel.Text = string.Concat(DVDVideoSoft.BurnUtils.StringResources.OccupiedSpace, ": ",
 					occupiedG.ToString("0.00"), " GB");
 			}
 			else
 			{
-				OccupiedSpaceLabel.Text = string.Concat(AlnoZa.BurnUtils.StringResources.OccupiedSpace, ": ",
+				OccupiedSpaceLabel.Text = string.Concat(DVDVideoSoft.BurnUtils.StringResources.OccupiedSpace, ": ",
 					occupiedM.ToString("0.00"), " MB");
 			}
 
@@ -180,12 +180,12 @@ namespace FreeDiscBurner
 
 			if (freeG > 1)
 			{
-				FreeSpaceLabel.Text = string.Concat(AlnoZa.BurnUtils.StringResources.FreeSpace, ": ",
+				FreeSpaceLabel.Text = string.Concat(DVDVideoSoft.BurnUtils.StringResources.FreeSpace, ": ",
 					freeG.ToString("0.00"), " GB");
 			}
 			else
 			{
-				FreeSpaceLabel.Text = string.Concat(AlnoZa.BurnUtils.StringResources.FreeSpace, ": ",
+				FreeSpaceLabel.Text = string.Concat(DVDVideoSoft.BurnUtils.StringResources.FreeSpace, ": ",
 					freeM.ToString("0.00"), " MB");
 			}
 
@@ -193,7 +193,7 @@ namespace FreeDiscBurner
 			// with "0 MB". Both steps must stay in this order.
 			if (freeK < 0)
 			{
-				FreeSpaceLabel.Text = string.Concat(AlnoZa.BurnUtils.StringResources.FreeSpace, ": 0 MB");
+				FreeSpaceLabel.Text = string.Concat(DVDVideoSoft.BurnUtils.StringResources.FreeSpace, ": 0 MB");
 				StatusLabel.Visible = true;
 				StatusLabel.ForeColor = Color.Red;
 
@@ -220,27 +220,27 @@ namespace FreeDiscBurner
 
 			// The bar scales to the fraction of DiscCapacity used. Content larger than the
 			// capacity gives a width beyond the container, which is clamped below.
-			barWidth = (long)(EDhAVherUL.Width * (occupiedK / DiscCapacity));
+			barWidth = (long)(discPictureBox.Width * (occupiedK / DiscCapacity));
 
 			if (occupiedK > DiscCapacity)
 			{
-				EDhAVherUL.BackColor = Color.Red;
+				discPictureBox.BackColor = Color.Red;
 			}
 			else
 			{
-				EDhAVherUL.BackColor = SystemColors.Control;
+				discPictureBox.BackColor = SystemColors.Control;
 			}
 
-			discIconBox.Width = (int)(barWidth <= EDhAVherUL.Width ? barWidth : EDhAVherUL.Width);
+			discIconBox.Width = (int)(barWidth <= discPictureBox.Width ? barWidth : discPictureBox.Width);
 
 			// Each element is centred on the one positioned just before it, so these three
 			// assignments must stay in this order.
-			Fh1AtDscag.Location = new Point(
-				fileListView.Left + (fileListView.Width - Fh1AtDscag.Width) / 2,
-				fileListView.Top + (fileListView.Height - Fh1AtDscag.Height) / 2);
+			warningPanel.Location = new Point(
+				fileListView.Left + (fileListView.Width - warningPanel.Width) / 2,
+				fileListView.Top + (fileListView.Height - warningPanel.Height) / 2);
 			PromptLabel.Location = new Point(
-				(Fh1AtDscag.Width - PromptLabel.Width) / 2,
-				(Fh1AtDscag.Height - PromptLabel.Height) / 2);
+				(warningPanel.Width - PromptLabel.Width) / 2,
+				(warningPanel.Height - PromptLabel.Height) / 2);
 			WarningIcon.Location = new Point(
 				PromptLabel.Left + (PromptLabel.Width - WarningIcon.Width) / 2,
 				PromptLabel.Top + (PromptLabel.Height - WarningIcon.Height) / 2);

@@ -6,17 +6,15 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Security.AccessControl;
 
-using AlnoZa.Properties;
-using AlnoZa.AppFx;
-using AlnoZa.AppFxApi;
-using AlnoZa.Resources;
-using AlnoZa.Utils;
-using AlnoZa.BurnUtils.data;
-using AlnoZa.DiscBurnerApi;
-using AlnoZa.DialogForms;
-using AlnoZa.DiscUtils;
-using AlnoZa.ImapiDiscBurner;
-using AlnoZa.AppFx.IsoUtils;
+using FreeDiscBurner.Properties;
+using DVDVideoSoft.AppFx;
+using DVDVideoSoft.AppFxApi;
+using DVDVideoSoft.Resources;
+using DVDVideoSoft.Utils;
+using DVDVideoSoft.DiscBurnerApi;
+using DVDVideoSoft.DialogForms;
+using DVDVideoSoft.DiscUtils;
+using DVDVideoSoft.ImapiDiscBurner;
 
 namespace FreeDiscBurner
 {
@@ -50,10 +48,10 @@ namespace FreeDiscBurner
 			((IPropsSaveToHelper)GetProvider()).addStorableValue(SettingKey.SpeedIndex.ToString(), 0);
 			((IPropsSaveToHelper)GetProvider()).addStorableValue(SettingKey.CDSpeed.ToString(), string.Empty);
 			((IPropsSaveToHelper)GetProvider()).addStorableValue(SettingKey.DVDSpeed.ToString(), string.Empty);
-			((IPropsSaveToHelper)GetProvider()).addStorableValue(AlnoZa.AppFxApi.Defs.PN.CurrentCulture.ToString(), LocaleUtils.DefaultLocaleName);
+			((IPropsSaveToHelper)GetProvider()).addStorableValue(DVDVideoSoft.AppFxApi.Defs.PN.CurrentCulture.ToString(), LocaleUtils.DefaultLocaleName);
 
-			((IPropsSaveToHelper)GetProvider()).addStorableValue(AlnoZa.AppFxApi.Defs.PN.OutputFolder.ToString(),
-					GetProvider().Get(AlnoZa.AppFxApi.Defs.PN.OutputFolder.ToString(), Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
+			((IPropsSaveToHelper)GetProvider()).addStorableValue(DVDVideoSoft.AppFxApi.Defs.PN.OutputFolder.ToString(),
+					GetProvider().Get(DVDVideoSoft.AppFxApi.Defs.PN.OutputFolder.ToString(), Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
 
 			((IPropsSaveToHelper)GetProvider()).addStorableValue(SettingKey.SortTypeIndex.ToString(), 2);
 			((IPropsSaveToHelper)GetProvider()).addStorableValue(SettingKey.SortRevers.ToString(), false);
@@ -69,7 +67,7 @@ namespace FreeDiscBurner
 		private void LoadListIcons()
 		{
 			SHFILEINFO shInfo = new SHFILEINFO();
-			uint flags = Defs.SHGFI_ICON | Defs.SHGFI_USEFILEATTRIBUTES | Defs.SHGFI_SMALLICON;
+			uint flags = WinApi.SHGFI_ICON | WinApi.SHGFI_USEFILEATTRIBUTES | WinApi.SHGFI_SMALLICON;
 
 			if (Log.IsInfoEnabled)
 				Log.Info(Resources.LangGetDefaultFileSystemIcon);
@@ -82,7 +80,7 @@ namespace FreeDiscBurner
 			// If no handle came back, the icon is skipped and the list stays as it was.
 			try
 			{
-				D1kAmyoMZb.Images.Add(Icon.FromHandle(shInfo.hIcon));
+				fileImageList.Images.Add(Icon.FromHandle(shInfo.hIcon));
 			}
 			catch (Exception)
 			{
@@ -104,12 +102,12 @@ namespace FreeDiscBurner
 			if (File.Exists(name) || Directory.Exists(name) || name == "")
 			{
 				WinApi.SHGetFileInfo(name, 0, ref shInfo,
-					(uint)Marshal.SizeOf(shInfo), Defs.SHGFI_TYPENAME);
+					(uint)Marshal.SizeOf(shInfo), WinApi.SHGFI_TYPENAME);
 			}
 			else
 			{
 				WinApi.SHGetFileInfo(name, 0, ref shInfo,
-					(uint)Marshal.SizeOf(shInfo), Defs.SHGFI_TYPENAME | Defs.SHGFI_USEFILEATTRIBUTES);
+					(uint)Marshal.SizeOf(shInfo), WinApi.SHGFI_TYPENAME | WinApi.SHGFI_USEFILEATTRIBUTES);
 			}
 
 			if (Log.IsInfoEnabled)
@@ -133,13 +131,13 @@ namespace FreeDiscBurner
 			{
 				WinApi.SHGetFileInfo(name, 0, ref shInfo,
 					(uint)Marshal.SizeOf(shInfo),
-					Defs.SHGFI_ICON | Defs.SHGFI_SMALLICON);
+					WinApi.SHGFI_ICON | WinApi.SHGFI_SMALLICON);
 			}
 			else
 			{
 				WinApi.SHGetFileInfo(name, 0, ref shInfo,
 					(uint)Marshal.SizeOf(shInfo),
-					Defs.SHGFI_ICON | Defs.SHGFI_SMALLICON | Defs.SHGFI_USEFILEATTRIBUTES);
+					WinApi.SHGFI_ICON | WinApi.SHGFI_SMALLICON | WinApi.SHGFI_USEFILEATTRIBUTES);
 			}
 
 			icon = null;
@@ -153,7 +151,7 @@ namespace FreeDiscBurner
 			catch (Exception) {
 				// When no icon came back, fall back to image 0, or to -1 if the list holds no
 				// images yet.
-				return D1kAmyoMZb.Images.Empty ? -1 : 0;
+				return fileImageList.Images.Empty ? -1 : 0;
 			}
 
 			iconType = Path.GetExtension(name);
@@ -162,29 +160,29 @@ namespace FreeDiscBurner
 			// new image.
 			if (iconType == "")
 			{
-				D1kAmyoMZb.Images.Add(icon);
+				fileImageList.Images.Add(icon);
 
 				if (Log.IsInfoEnabled)
 					Log.Info(Resources.LangIconToImageList);
 
-				return D1kAmyoMZb.Images.Count - 1;
+				return fileImageList.Images.Count - 1;
 			}
 
 			// Icons are cached by extension, so all ".txt" files share one image index.
-			if (D1kAmyoMZb.Images.ContainsKey(iconType))
+			if (fileImageList.Images.ContainsKey(iconType))
 			{
 				if (Log.IsInfoEnabled)
 					Log.Info(Resources.LangIconAlreadyExist);
 
-				return D1kAmyoMZb.Images.IndexOfKey(iconType);
+				return fileImageList.Images.IndexOfKey(iconType);
 			}
 			else {
-				D1kAmyoMZb.Images.Add(iconType, icon);
+				fileImageList.Images.Add(iconType, icon);
 
 				if (Log.IsInfoEnabled)
 					Log.Info(Resources.LangAddIcon);
 
-				return D1kAmyoMZb.Images.Count - 1;
+				return fileImageList.Images.Count - 1;
 			}
 		}
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using AlnoZa.AppFx;
+using DVDVideoSoft.AppFx;
 
 namespace FreeDiscBurner
 {
@@ -140,9 +140,9 @@ namespace FreeDiscBurner
       this.fileListView.Columns.AddRange(new ColumnHeader[4]
       {
         this.NameColumnHeader,
-        this.sizeColumnHeader,
+        this.DateColumnHeader,
         this.PathColumnHeader,
-        this.DateColumnHeader
+        this.sizeColumnHeader
       });
       this.fileListView.ContextMenuStrip = this.listContextMenu;
       this.fileListView.FullRowSelect = true;
@@ -174,7 +174,7 @@ namespace FreeDiscBurner
       this.listContextMenu.Opening += new CancelEventHandler(this.OnContextMenuOpening);
       resources.ApplyResources((object) this.addFolderMenuItem, "vO3AIaBvOO");
       this.addFolderMenuItem.Name = "vO3AIaBvOO";
-      this.addFolderMenuItem.Click += new EventHandler(this.OnAddFolderClick);
+      this.addFolderMenuItem.Click += new EventHandler(this.OnBrowseFolderClick);
       resources.ApplyResources((object) this.addFilesMenuItem, "lPoAWHwE0c");
       this.addFilesMenuItem.Name = "lPoAWHwE0c";
       this.addFilesMenuItem.Click += new EventHandler(this.OnBrowseFilesClick);
@@ -199,7 +199,7 @@ namespace FreeDiscBurner
       this.moveUpMenuItem.Click += new EventHandler(this.RunErase);
       this.deleteMenuItem.Name = "ILLAcqJ89d";
       resources.ApplyResources((object) this.deleteMenuItem, "ILLAcqJ89d");
-      this.deleteMenuItem.Click += new EventHandler(this.OnDeleteClick);
+      this.deleteMenuItem.Click += new EventHandler(this.DeleteSelectedItems);
       this.burnMenuItem.Name = "q7TADuiYvD";
       resources.ApplyResources((object) this.burnMenuItem, "q7TADuiYvD");
       this.burnMenuItem.Click += new EventHandler(this.OnItemSelectionChanged);

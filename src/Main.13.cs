@@ -51,6 +51,7 @@ namespace FreeDiscBurner
 			public const string ErrorIconKey = "errorIcon";
 			public const string SuccessIconKey = "successIcon";
 			public const string DriveIconKey = "driveIcon";
+			public const string DiscItem = "discItem";
 		}
 
 		/// <summary>

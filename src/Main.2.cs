@@ -14,16 +14,6 @@ namespace FreeDiscBurner
 {
     public partial class Main : DvsMain
     {
-        private FormProgress progressForm;
-
-        private BurnWorker burnWorker;
-        private List<BurnerInfo> burnerInfos;
-        private MediaFileLayout layout;
-        private MediaFileLayout secondaryLayout;
-        private const int RetryLimit = 10;
-        private List<BurnAction> burnActions;
-        private String imagePath;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RunErase(Object sender, EventArgs e)
         {

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using AlnoZa.AppFx;
-using AlnoZa.AppFxApi.Defs;
-using AlnoZa.BurnUtils;
-using AlnoZa.Utils;
+using DVDVideoSoft.AppFx;
+using DVDVideoSoft.AppFxApi.Defs;
+using DVDVideoSoft.BurnUtils;
+using DVDVideoSoft.Utils;
 
 namespace FreeDiscBurner
 {
@@ -97,7 +97,7 @@ namespace FreeDiscBurner
 				// The temp folder is prepared first so the second check only runs once a working
 				// folder exists. If either one fails, the action plan is rebuilt and nothing is
 				// started.
-				if(!EnsureTempDirectory() || !XIaerRSYl())
+				if(!EnsureTempDirectory() || !CheckSpaceForMp3())
 				{
 					PlanBurnActions(false);
 					return;
@@ -169,14 +169,14 @@ namespace FreeDiscBurner
 
 				string message = string.Concat(new string[]
 				                               {
-				                               	AlnoZa.BurnUtils.StringResources.DiscContainsData,
+				                               	DVDVideoSoft.BurnUtils.StringResources.DiscContainsData,
 				                               	Messages.Strings.n3vAs3Sp0u(4968),
-				                               	AlnoZa.BurnUtils.StringResources.DiscWillBeCleaned,
+				                               	DVDVideoSoft.BurnUtils.StringResources.DiscWillBeCleaned,
 				                               	Messages.Strings.n3vAs3Sp0u(4974),
-				                               	Wye0332s1K8uD6F3qxn()
+				                               	(string)GetContinueCaption()
 				                               });
 
-				if(MessageBox.Show(message, aDXxGt2QOT1Ph00d10f(), MessageBoxButtons.YesNo,
+				if(MessageBox.Show(message, (string)GetWarningCaption(), MessageBoxButtons.YesNo,
 				                   MessageBoxIcon.Question) != DialogResult.Yes)
 				{
 					if(Log.IsInfoEnabled)
@@ -286,10 +286,10 @@ namespace FreeDiscBurner
 			{
 				// The busy indicator and labels are refreshed straight away because AddPath runs
 				// on the UI thread and would otherwise block painting.
-				busyPanel.Visible = true;
+				warningPanel.Visible = true;
 				WarningIcon.Visible = false;
 				WarningIcon.Refresh();
-				busyPanel.Refresh();
+				warningPanel.Refresh();
 				PromptLabel.Text = StringResources.AddingFolder;
 				PromptLabel.Refresh();
 
@@ -297,8 +297,8 @@ namespace FreeDiscBurner
 				GetProvider().set(PN.OutputFolder.ToString(), folderBrowser.SelectedPath);
 			}
 
-			busyPanel.Visible = false;
-			PromptLabel.Text = AlnoZa.BurnUtils.StringResources.PleaseInsertDisc;
+			warningPanel.Visible = false;
+			PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
 			UpdateMenuState();
 		}
 	}

@@ -64,6 +64,7 @@ namespace FreeDiscBurner
                     // them apart from the main layout's items.
                     audioItem.ForeColor = SystemColors.GrayText;
                     audioItem.ImageIndex = GetIconIndex(audioRootItem.Path);
+                    audioItem.ImageKey = IconKeys.DiscItem;
                     audioItem.SubItems.Add(File.GetLastWriteTime(audioRootItem.Path).ToString());
                     audioItem.SubItems.Add(GetFileTypeName(audioRootItem.Path));
                     audioItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)audioRootItem.SizeOnDisc));

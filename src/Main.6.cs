@@ -10,6 +10,7 @@ using DVDVideoSoft.DiscUtils;
 using DVDVideoSoft.Utils;
 using DVDVideoSoft.DiscBurnerApi.Utils;
 using DVDVideoSoft.DialogForms;
+using FreeDiscBurner.Properties;
 
 namespace FreeDiscBurner
 {

@@ -12,16 +12,6 @@ namespace FreeDiscBurner
 {
     public partial class Main : DvsMain
     {
-        private OptionsForm optionsForm;
-
-        private BurnWorker burnWorker;
-
-        private List<BurnerInfo> burnerInfos;
-
-        private MediaFileLayout secondaryLayout;
-
-        private const int RetryLimit = 10;
-
         /// <summary>
         /// Capacity of the inserted disc; zero until a disc has been read.
         /// </summary>

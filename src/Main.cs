@@ -30,12 +30,9 @@ namespace FreeDiscBurner
 		private MediaItem.MediaFileLayout secondaryLayout;
 		private DeviceVolumeMonitor volumeMonitor;
 		private const int RetryLimit = 10;
-		private long DiscCapacity;
-		private List<BurnAction> burnActions;
 		private string imagePath;
 		private bool isOptionsOpen = false;
 		private bool appendProgress;
-		private bool isBurnComplete = false;
 		private const string TempFolderName = "FreeDVDVideoTemp";
 		private const string BurnerApiName = "IMAPI2 Burner";
 		private IContainer components;
@@ -56,7 +53,9 @@ namespace FreeDiscBurner
 		private ColumnHeader sizeColumnHeader;
 		private ColumnHeader PathColumnHeader;
 		private ColumnHeader DateColumnHeader;
-		private ImageList fileIconList;
+		private ImageList fileImageList;
+		private Panel warningPanel;
+		private PictureBox discPictureBox;
 		private PictureBox logoPictureBox;
 		private PictureBox discIconBox;
 		private Label OccupiedSpaceLabel;
@@ -115,7 +114,7 @@ namespace FreeDiscBurner
 			{
 				Log.Info(Messages.Strings.n3vAs3Sp0u(2270));
 			}
-			Log.Info(Messages.Strings.n3vAs3Sp0u(2300) + DescribeContext(GetCurrentContext()));
+			Log.Info(Messages.Strings.n3vAs3Sp0u(2300) + GetOSVersionString(GetOSVersion()));
 			propman[App_Title_PN] = Text;
 			locMgr.ApplyCultureForAll(locMgr.CurrentCulture);
 			try
@@ -260,7 +259,7 @@ namespace FreeDiscBurner
 			{
 				if (burnActions.Contains(BurnAction.NoDisc))
 				{
-					ShowMessage(DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc, GetMessageCaption());
+					ShowMessageWithCaption(DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc, GetMessageCaption());
 					if (Log.IsInfoEnabled)
 					{
 						Log.Info(Messages.Strings.n3vAs3Sp0u(2890));
@@ -268,7 +267,7 @@ namespace FreeDiscBurner
 				}
 				else
 				{
-					ShowMessage(DVDVideoSoft.BurnUtils.StringResources.DiscIsNotEraseable, GetMessageCaption());
+					ShowMessageWithCaption(DVDVideoSoft.BurnUtils.StringResources.DiscIsNotEraseable, GetMessageCaption());
 					if (Log.IsInfoEnabled)
 					{
 						Log.Info(Messages.Strings.n3vAs3Sp0u(2966));

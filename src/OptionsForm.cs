@@ -14,6 +14,11 @@ namespace FreeDiscBurner
 
     public class OptionsForm : OptionsFormBase
     {
+        public OptionsForm()
+        {
+            InitializeComponent();
+        }
+
         #region Events
 
         public event EventHandler<EventArgs> DriveOptionsComboSelectedIndexChanged;

@@ -1,0 +1,40 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DVDVideoSoft.AppFxApi;
+using Xunit;
+
+namespace FreeDiscBurner.Tests
+{
+	public class StartTests
+	{
+		[Fact]
+		public void StartListsEachRecorderWithItsDiscAndPlansForTheSelectedOne()
+		{
+			using (MainHarness h = new MainHarness())
+			{
+				h.AddDrive("a");
+				h.AddDrive("b", "DVD+RW");
+				h.Start();
+
+				string[] rows = h.Get<ComboBox>("recorderComboBox").Items.Cast<object>().Select(item => item.ToString()).ToArray();
+				Assert.Equal(2, rows.Length);
+				Assert.EndsWith("no disc", rows[0]);
+				Assert.Contains("DVD+RW", rows[1]);
+				Assert.Equal("Drag files and folders here", h.Get<Label>("PromptLabel").Text);
+				Assert.StartsWith("Occupied space", h.Get<Label>("OccupiedSpaceLabel").Text);
+				Assert.Empty(h.Dialogs);
+			}
+		}
+
+		[Fact]
+		public void StartIsRefusedWithoutTheRecordersFolder()
+		{
+			using (MainHarness h = new MainHarness())
+			{
+				Directory.Delete(h.Drives);
+				Assert.Throws<CaughtAndHandledException>(() => new Main());
+			}
+		}
+	}
+}
