@@ -42,8 +42,9 @@ namespace FreeDiscBurner
 
 		/// <summary>
 		/// Works out what the selected recorder's disc allows: erasing a rewritable disc that holds
-		/// data, writing files to a blank or open disc, or, with an image chosen, writing it to a
-		/// blank disc or erasing a rewritable one first. Then shows the disc and enables the controls.
+		/// data, writing files to a blank or open disc, writing an image to a blank disc or to a
+		/// rewritable one once it is erased. Whether files or an image are burned is decided by
+		/// imagePath when burning. Then shows the disc and enables the controls.
 		/// </summary>
 		private void PlanBurnActions(bool updateIsoContent)
 		{
@@ -61,14 +62,12 @@ namespace FreeDiscBurner
 					burnActions.Add(BurnAction.Erase);
 				}
 
-				if (imagePath == "")
+				if (info.IsInsertedDiscBlank || info.IsDiscAppendable)
 				{
-					if (info.IsInsertedDiscBlank || info.IsDiscAppendable)
-					{
-						burnActions.Add(BurnAction.WriteData);
-					}
+					burnActions.Add(BurnAction.WriteData);
 				}
-				else if (info.IsInsertedDiscBlank)
+
+				if (info.IsInsertedDiscBlank)
 				{
 					burnActions.Add(BurnAction.WriteIso);
 				}

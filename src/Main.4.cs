@@ -117,7 +117,7 @@ namespace FreeDiscBurner {
 				}
 				// Only the visible list is cleared here; the caller refills it through
 				// UpdateMenuState once all paths are added.
-				fileListView.Clear();
+				fileListView.Items.Clear();
 			}
 			catch (Exception t) {
 				DvsMain.Log.Error(t.ToString());

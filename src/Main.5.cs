@@ -25,6 +25,8 @@ namespace FreeDiscBurner
                 return;
             }
 
+            // Selecting rows from code must not open them as a click does.
+            fileListView.SelectedIndexChanged -= new EventHandler(OnSelectionChanged);
             fileListView.Items.Clear();
             // Burning stays disabled while the list is rebuilt and is enabled again only once
             // filling has finished.
@@ -96,6 +98,7 @@ namespace FreeDiscBurner
                 }
             }
 
+            fileListView.SelectedIndexChanged += new EventHandler(OnSelectionChanged);
             burnMenuItem.Enabled = true;
         }
 

@@ -87,22 +87,22 @@ namespace DVDVideoSoft.DiscBurnerApi.MediaItem
 
 		public IMediaItem SearchAnyItem(IMediaItem item)
 		{
-			return SearchAnyItem(item.Path, true);
+			return SearchAnyItem(item.Path, false);
 		}
 
-		/// <summary>The item with this path among the root items, and below them when recursive.</summary>
-		public IMediaItem SearchAnyItem(string path, bool recursive)
+		/// <summary>The item with this path anywhere in the layout; only a folder when directoriesOnly.</summary>
+		public IMediaItem SearchAnyItem(string path, bool directoriesOnly)
 		{
-			return Search(rootItems, path, recursive);
+			return Search(rootItems, path, directoriesOnly);
 		}
 
-		private static IMediaItem Search(IList<IMediaItem> items, string path, bool recursive)
+		private static IMediaItem Search(IList<IMediaItem> items, string path, bool directoriesOnly)
 		{
 			foreach (IMediaItem item in items)
 			{
-				if (item.Path == path)
+				if (item.Path == path && (item.IsDirectory || !directoriesOnly))
 					return item;
-				IMediaItem found = recursive && item.IsDirectory ? Search(item.SubItems, path, true) : null;
+				IMediaItem found = item.IsDirectory ? Search(item.SubItems, path, directoriesOnly) : null;
 				if (found != null)
 					return found;
 			}
