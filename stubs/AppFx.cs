@@ -1,12 +1,12 @@
 // Replacement of the maker's application framework (namespaces DVDVideoSoft.AppFx and
 // DVDVideoSoft.AppFxApi): the base form with its log, settings store and culture manager.
-// UpdateChecker stands in for the update server; the offer screen (an ad) is never shown.
+// UpdateChecker stands in for the update server, PlayFinishSound for the sound device; the
+// offer screen (an ad) is never shown.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Media;
 using System.Threading;
 using System.Windows.Forms;
 using DVDVideoSoft.AppFxApi;
@@ -189,9 +189,10 @@ namespace DVDVideoSoft.AppFx
 			this.splash = splash;
 		}
 
+		/// <summary>Stand-in for the sound device, which Mono cannot reach here without blocking a pool thread: the sound is logged.</summary>
 		public void PlayFinishSound(Functions.FinishSound sound)
 		{
-			(sound == Functions.FinishSound.Success ? SystemSounds.Asterisk : SystemSounds.Hand).Play();
+			Log.Info("Finish sound: " + sound);
 		}
 
 		protected override void OnLoad(EventArgs e)
