@@ -20,7 +20,7 @@ namespace DVDVideoSoft.BurnUtils
 		NeedEraseBeforeWriteIso, NeedEraseBeforeWriteAudio, NeedEraseBeforeWriteDVDVideo
 	}
 
-	public enum ActionType { EnumeratingBurners, FormattingMedia, WritingData }
+	public enum ActionType { FormattingMedia, WritingData }
 
 	/// <summary>A recorder and the disc in it.</summary>
 	public class BurnerInfo
