@@ -48,8 +48,8 @@ namespace FreeDiscBurner
 
             removeMenuItem.Enabled = !bProtected;
             // Adding a folder needs exactly one target, so it is enabled only for a single
-            // selection.
-            addFolderMenuItem.Enabled = !bProtected && fileListView.SelectedIndices.Count == 1;
+            // selection, and never while a disc image is chosen.
+            addFolderMenuItem.Enabled = !bProtected && fileListView.SelectedIndices.Count == 1 && imagePath == "";
         }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -98,6 +98,9 @@ namespace FreeDiscBurner
                 }
             }
 
+            // Rows are sorted as they are added, before their columns exist, so the whole list is
+            // sorted again once it is filled.
+            fileListView.Sort();
             fileListView.SelectedIndexChanged += new EventHandler(OnSelectionChanged);
             burnMenuItem.Enabled = true;
         }

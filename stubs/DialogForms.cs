@@ -18,6 +18,8 @@ namespace DVDVideoSoft.DialogForms
 	{
 		protected PropsStorage provider;
 		protected Form parent;
+		/// <summary>The culture the form's texts and layout were last read in.</summary>
+		private CultureInfo culture = CultureInfo.CurrentUICulture;
 
 		public event EventHandler CheckUpdatesClick;
 		public event Action<string> CultureChanged;
@@ -39,6 +41,8 @@ namespace DVDVideoSoft.DialogForms
 				}
 				languages.SelectedIndexChanged += cmbLanguage_SelectedIndexChanged;
 			}
+			if (!culture.Equals(CultureInfo.CurrentUICulture))
+				SetCulture(CultureInfo.CurrentUICulture.Name);
 			DoSetControlValues();
 			DialogResult result = ShowDialog(parent);
 			if (result == DialogResult.OK)
@@ -69,12 +73,15 @@ namespace DVDVideoSoft.DialogForms
 			return null;
 		}
 
-		/// <summary>Reads the texts and layout of the form and its controls again.</summary>
+		/// <summary>Reads the texts and layout of the form and its controls again, scaled to the font as when the form was made.</summary>
 		public virtual void SetCulture(string culture)
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(GetType());
+			SuspendLayout();
 			resources.ApplyResources(this, "$this");
 			ApplyResources(resources, Controls);
+			ResumeLayout();
+			this.culture = CultureInfo.CurrentUICulture;
 		}
 
 		private static void ApplyResources(ComponentResourceManager resources, Control.ControlCollection controls)

@@ -153,6 +153,8 @@ namespace FreeDiscBurner.Tests
 				Assert.Equal(new[] { "m", "c.txt", "b.txt", "a.txt" }, Rows(h));
 				ClickColumn(h, 3);
 				Assert.Equal(new[] { "m", "b.txt", "c.txt", "a.txt" }, Rows(h));
+				Drop(h, h.AddFile("d.txt", 5000), h.AddFile("e.txt", 20000), h.AddFile("f.txt", 7000));
+				Assert.Equal(new[] { "m", "b.txt", "c.txt", "d.txt", "f.txt", "a.txt", "e.txt" }, Rows(h));
 			}
 		}
 
@@ -175,6 +177,8 @@ namespace FreeDiscBurner.Tests
 				Assert.Equal("Occupied space: 3.00 MB", h.Get<Label>("OccupiedSpaceLabel").Text);
 
 				Select(h, "disc.iso");
+				Open(h);
+				Assert.False(h.Get<ToolStripMenuItem>("addFolderMenuItem").Enabled);
 				Press(h, '.');
 				Assert.Empty(Rows(h));
 				Assert.True(h.Get<Button>("addFilesButton").Enabled);
@@ -328,6 +332,12 @@ namespace FreeDiscBurner.Tests
 				Assert.True(h.Get<Label>("StatusLabel").Visible);
 				Assert.Equal(Color.Red, h.Get<Label>("StatusLabel").ForeColor);
 				Assert.Equal("Too large for the disc by: 1.50 GB", h.Get<Label>("StatusLabel").Text);
+				Label status = h.Get<Label>("StatusLabel");
+				using (Bitmap drawn = new Bitmap(status.Width, status.Height))
+				{
+					status.DrawToBitmap(drawn, new Rectangle(Point.Empty, status.Size));
+					Assert.Contains(Enumerable.Range(0, drawn.Width * drawn.Height), i => drawn.GetPixel(i % drawn.Width, i / drawn.Width).ToArgb() == Color.Red.ToArgb());
+				}
 				Assert.Equal(h.Get<PictureBox>("discPictureBox").Width, h.Get<PictureBox>("discIconBox").Width);
 				Assert.Equal(Color.Red, h.Get<PictureBox>("discPictureBox").BackColor);
 

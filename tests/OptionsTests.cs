@@ -48,7 +48,12 @@ namespace FreeDiscBurner.Tests
 			using (MainHarness h = new MainHarness())
 			{
 				h.AddDrive("a", "DVD+RW");
-				h.AddDrive("b", "CD-R");
+				string disc = Path.Combine(h.AddDrive("b", "CD-R"), "disc");
+				foreach (string name in new[] { "m/x.txt", "w.txt", "z.txt", "x.txt", "y.txt" })
+				{
+					Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(disc, name)));
+					File.WriteAllText(Path.Combine(disc, name), name);
+				}
 				h.Start();
 				ListView list = h.Get<ListView>("fileListView");
 				list.Columns[0].Width = 151;
@@ -70,6 +75,7 @@ namespace FreeDiscBurner.Tests
 				Assert.Equal(151, list.Columns[0].Width);
 				Assert.Equal(67, list.Columns[3].Width);
 				Assert.Equal(1, h.Get<ComboBox>("recorderComboBox").SelectedIndex);
+				Assert.Equal(new[] { "m", "z.txt", "y.txt", "x.txt", "w.txt" }, list.Items.Cast<ListViewItem>().Select(item => item.Text));
 				Assert.Equal("1|1|Kept|" + h.Root + "|True|True|True|False|True|True", Options(h, form => DialogResult.Cancel));
 
 				ListViewColumnSorter sorter = h.Get<ListViewColumnSorter>("columnSorter");
@@ -101,6 +107,8 @@ namespace FreeDiscBurner.Tests
 						languages = combo.Items.Cast<ComboBoxItem<string>>().Select(item => item.Value).ToArray();
 						Ctl<Button>(form, "btnCheckUpdates").Text = "";
 						combo.SelectedIndex = Array.IndexOf(languages, "de");
+						using (OptionsForm made = new OptionsForm())
+							Assert.Equal(made.Size, form.Size);
 						button = Ctl<Button>(form, "btnCheckUpdates").Text;
 						return DialogResult.OK;
 					});
@@ -110,6 +118,20 @@ namespace FreeDiscBurner.Tests
 					Assert.Equal("Name", h.Get<ColumnHeader>("NameColumnHeader").Text);
 					Assert.Equal("Check for updates", button);
 					Assert.Equal("de", h.Main.GetProvider().getString("CurrentCulture"));
+
+					// After a restart the dialog, made before the stored culture applies, is read again when opened.
+					((IDisposable)MainHarness.Field(typeof(MainHarness), "dialogTimer").GetValue(h)).Dispose();
+					h.Main.Close();
+					Thread.CurrentThread.CurrentUICulture = culture;
+					h.Start();
+					Ctl<Button>(h.Get<OptionsForm>("optionsForm"), "btnCheckUpdates").Text = "";
+					Options(h, form =>
+					{
+						button = Ctl<Button>(form, "btnCheckUpdates").Text;
+						return DialogResult.Cancel;
+					});
+					Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);
+					Assert.Equal("Check for updates", button);
 				}
 			}
 			finally
