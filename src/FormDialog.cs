@@ -21,10 +21,9 @@ namespace FreeDiscBurner
         {Yes, YesToAll, No, NoToAll}
 
         /// <summary>
-        /// Never assigned before a button click, so it starts as Yes (0); closing the dialog any
-        /// other way reports Yes.
+        /// Starts as No, so closing the dialog without a button reports No.
         /// </summary>
-        MyDialogResults mDialogResult;
+        MyDialogResults mDialogResult = MyDialogResults.No;
 
         #endregion
 

@@ -132,9 +132,9 @@ namespace Startup
 					CloseForm(splash);
 				}
 				main = null;
-			} catch (DivideByZeroException ex) {
-				// Only this exception type gets the internal-error dialog; any other exception
-				// thrown while building the main window escapes Run.
+			} catch (Exception ex) {
+				// Any other exception thrown while building the main window gets the
+				// internal-error dialog.
 				if (splash != null) {
 					CloseForm(splash);
 				}

@@ -270,8 +270,8 @@ namespace FreeDiscBurner
 					AddPath(sourceFileDialog.FileNames[i]);
 				}
 
-				// Only the first selected file's path is stored as the remembered folder.
-				GetProvider().set(PN.OutputFolder.ToString(), sourceFileDialog.FileName);
+				// The first selected file's folder is stored as the remembered folder.
+				GetProvider().set(PN.OutputFolder.ToString(), Path.GetDirectoryName(sourceFileDialog.FileName));
 			}
 
 			UpdateMenuState();

@@ -20,12 +20,12 @@ namespace FreeDiscBurner {
 			s.Title = Messages.Strings.n3vAs3Sp0u(5456);
 			s.Filter = Messages.Strings.n3vAs3Sp0u(5488);
 			s.RestoreDirectory = true;
-			// The last chosen image path is stored under the output-folder key and reused as the
-			// dialog's starting folder.
+			// The folder of the last chosen image is stored under the output-folder key and reused
+			// as the dialog's starting folder.
 			string t = GetProvider().Get(PN.OutputFolder.ToString(), string.Empty);
 			s.InitialDirectory = t;
 			if (s.ShowDialog() == DialogResult.OK) {
-				t = s.FileName;
+				t = Path.GetDirectoryName(s.FileName);
 				GetProvider().set(PN.OutputFolder.ToString(), t);
 				imagePath = s.FileName;
 
@@ -59,9 +59,8 @@ namespace FreeDiscBurner {
 				addFolderMenuItem.Enabled = false;
 				fileListView.AllowDrop = false;
 
-				// Picking an image also turns on both the finalize-disc and shut-down settings.
+				// Picking an image also turns on the finalize-disc setting.
 				GetProvider().set(SettingKey.FinalizeDisc.ToString(), true);
-				GetProvider().set(PN.ShutDown.ToString(), true);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

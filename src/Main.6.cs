@@ -91,8 +91,7 @@ namespace FreeDiscBurner
 					continue;
 				}
 
-				// Results not handled here add no row, which shifts later rows against
-				// burnerInfos.
+				// Any other result is listed like Ok, so every burner keeps its row.
 				switch (burnerInfos[i].discResolution)
 				{
 					case DiscResolution.NoDisc:
@@ -105,6 +104,7 @@ namespace FreeDiscBurner
 							burnerInfos[i].DeviceLetter + Messages.Strings.Get(6396) + DVDVideoSoft.DiscUtils.StringResources.BurnerBusy));
 						break;
 					case DiscResolution.Ok:
+					default:
 						total = burnerInfos[i].DiscSize.TotalSize / 1048576d;
 						totalGb = total / 1024d;
 

@@ -28,6 +28,7 @@ namespace FreeDiscBurner.Tests
 				Pick(h, a, b);
 				h.Get<Button>("addFilesButton").PerformClick();
 				Assert.Equal(new[] { "a.txt", "b.bin" }, Rows(h).OrderBy(row => row));
+				Assert.Equal(Path.GetDirectoryName(a), h.Main.GetProvider().Get("OutputFolder", ""));
 				Pick(h, c);
 				h.Get<ToolStripMenuItem>("addFilesMenuItem").PerformClick();
 				Assert.Equal(new[] { "a.txt", "b.bin", "c.txt" }, Rows(h).OrderBy(row => row));
@@ -175,6 +176,8 @@ namespace FreeDiscBurner.Tests
 				Assert.False(h.Get<ToolStripMenuItem>("addFilesMenuItem").Enabled);
 				Assert.False(h.Get<ListView>("fileListView").AllowDrop);
 				Assert.Equal("Occupied space: 3.00 MB", h.Get<Label>("OccupiedSpaceLabel").Text);
+				Assert.Equal(Path.GetDirectoryName(image), h.Main.GetProvider().Get("OutputFolder", ""));
+				Assert.False(h.Main.GetProvider().getBool("ShutDown"));
 
 				Select(h, "disc.iso");
 				Open(h);

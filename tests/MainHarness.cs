@@ -60,12 +60,17 @@ namespace FreeDiscBurner.Tests
 		public Main Start()
 		{
 			Main = new Main();
-			dialogTimer = new System.Windows.Forms.Timer { Interval = 50 };
-			dialogTimer.Tick += AnswerDialogs;
-			dialogTimer.Start();
+			AnswerDialogsFromATimer();
 			Main.Show();
 			WaitUntilReady();
 			return Main;
+		}
+
+		public void AnswerDialogsFromATimer()
+		{
+			dialogTimer = new System.Windows.Forms.Timer { Interval = 50 };
+			dialogTimer.Tick += AnswerDialogs;
+			dialogTimer.Start();
 		}
 
 		/// <summary>Waits until the recorders are listed and the controls enabled again.</summary>

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DVDVideoSoft.AppFxApi;
 using Xunit;
@@ -34,6 +35,25 @@ namespace FreeDiscBurner.Tests
 			{
 				Directory.Delete(h.Drives);
 				Assert.Throws<CaughtAndHandledException>(() => new Main());
+			}
+		}
+
+		[Fact]
+		public void AFailureWhileBuildingTheWindowIsShownAndStartEnds()
+		{
+			using (MainHarness h = new MainHarness())
+			{
+				File.WriteAllText(Path.Combine(h.Root, "config"), "");
+				string message = null;
+				h.OnDialog = form =>
+				{
+					message = form.Controls.OfType<Label>().Single().Text;
+					return DialogResult.OK;
+				};
+				h.AnswerDialogsFromATimer();
+				typeof(Main).Assembly.GetType("Startup.StartupRunner").GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+				Assert.EndsWith("ShowRetCodeForm", h.Dialogs.Single());
+				Assert.Contains("already exists", message);
 			}
 		}
 	}
