@@ -48,9 +48,9 @@ namespace FreeDiscBurner
 			// A row with no Tag whose text matches this message is a special entry and sorts
 			// first. The check on x runs before the check on y, so if both are special entries, x
 			// wins.
-			if (itemX.Tag == null && itemX.Text == Messages.Strings.n3vAs3Sp0u(0))
+			if (itemX.Tag == null && itemX.Text == Messages.Strings.Get(0))
 				return -1;
-			if (itemY.Tag == null && itemY.Text == Messages.Strings.n3vAs3Sp0u(8))
+			if (itemY.Tag == null && itemY.Text == Messages.Strings.Get(8))
 				return 1;
 
 			// Rows with fewer than three columns compare as equal, which leaves them where they

@@ -19,27 +19,27 @@ namespace FreeDiscBurner
 		{
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(4336));
+				Log.Info(Messages.Strings.Get(4336));
 			}
 
 			string tempDirectory = GetProvider().getString(SettingKey.TempDirectory.ToString());
 			// Trailing backslashes are stripped before the suffix is appended, so a stored value
 			// with or without a final separator ends up as the same path.
 			tempDirectory = tempDirectory.TrimEnd(new char[] {'\\'});
-			tempDirectory = tempDirectory + Messages.Strings.n3vAs3Sp0u(4398);
+			tempDirectory = tempDirectory + Messages.Strings.Get(4398);
 
 			// When the result is a bare drive root, a subfolder is added so the burn never works
 			// directly in the root of a drive. The comparison is case-insensitive because Windows
 			// paths are.
 			if(string.Equals(tempDirectory.ToLower(), Path.GetPathRoot(tempDirectory).ToLower()))
 			{
-				string subfolder = Messages.Strings.n3vAs3Sp0u(4404);
+				string subfolder = Messages.Strings.Get(4404);
 				int i = 1;
 				// Tries numbered names (1, 2, 3, ...) until one does not exist yet, so a folder
 				// that is already there is never reused.
 				while(Directory.Exists(Path.Combine(tempDirectory, subfolder)))
 				{
-					subfolder = Messages.Strings.n3vAs3Sp0u(4440) + (i++).ToString();
+					subfolder = Messages.Strings.Get(4440) + (i++).ToString();
 				}
 
 				tempDirectory = Path.Combine(tempDirectory, subfolder);
@@ -52,8 +52,8 @@ namespace FreeDiscBurner
 				// already exists. Otherwise the user is told and the burn is not started.
 				if(!Directory.Exists(burnerManager.GetTempDirectoryForStashFiles()))
 				{
-					MessageBox.Show(Messages.Strings.n3vAs3Sp0u(4476));
-					Log.Error(Messages.Strings.n3vAs3Sp0u(4542) + tempDirectory);
+					MessageBox.Show(Messages.Strings.Get(4476));
+					Log.Error(Messages.Strings.Get(4542) + tempDirectory);
 					return false;
 				}
 
@@ -66,7 +66,7 @@ namespace FreeDiscBurner
 
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(4612) + tempDirectory);
+				Log.Info(Messages.Strings.Get(4612) + tempDirectory);
 			}
 
 			return true;
@@ -76,7 +76,7 @@ namespace FreeDiscBurner
 		{
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(4652));
+				Log.Info(Messages.Strings.Get(4652));
 			}
 
 			if(!CanStartBurn())
@@ -91,7 +91,7 @@ namespace FreeDiscBurner
 			{
 				if(Log.IsInfoEnabled)
 				{
-					Log.Info(Messages.Strings.n3vAs3Sp0u(4696));
+					Log.Info(Messages.Strings.Get(4696));
 				}
 
 				// The temp folder is prepared first so the second check only runs once a working
@@ -132,7 +132,7 @@ namespace FreeDiscBurner
 			{
 				if(Log.IsInfoEnabled)
 				{
-					Log.Info(Messages.Strings.n3vAs3Sp0u(4778));
+					Log.Info(Messages.Strings.Get(4778));
 				}
 
 				SetControlStates(false);
@@ -164,15 +164,15 @@ namespace FreeDiscBurner
 			{
 				if(Log.IsInfoEnabled)
 				{
-					Log.Info(Messages.Strings.n3vAs3Sp0u(4858));
+					Log.Info(Messages.Strings.Get(4858));
 				}
 
 				string message = string.Concat(new string[]
 				                               {
 				                               	DVDVideoSoft.BurnUtils.StringResources.DiscContainsData,
-				                               	Messages.Strings.n3vAs3Sp0u(4968),
+				                               	Messages.Strings.Get(4968),
 				                               	DVDVideoSoft.BurnUtils.StringResources.DiscWillBeCleaned,
-				                               	Messages.Strings.n3vAs3Sp0u(4974),
+				                               	Messages.Strings.Get(4974),
 				                               	(string)GetContinueCaption()
 				                               });
 
@@ -181,7 +181,7 @@ namespace FreeDiscBurner
 				{
 					if(Log.IsInfoEnabled)
 					{
-						Log.Info(Messages.Strings.n3vAs3Sp0u(5086));
+						Log.Info(Messages.Strings.Get(5086));
 					}
 
 					// If the user declines, the actions are planned again and the disc is left
@@ -192,7 +192,7 @@ namespace FreeDiscBurner
 
 				if(Log.IsInfoEnabled)
 				{
-					Log.Info(Messages.Strings.n3vAs3Sp0u(4982));
+					Log.Info(Messages.Strings.Get(4982));
 				}
 
 				SetControlStates(false);
@@ -224,14 +224,14 @@ namespace FreeDiscBurner
 		{
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(5192));
+				Log.Info(Messages.Strings.Get(5192));
 			}
 
 			RunBurnSequence(true);
 
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(5250));
+				Log.Info(Messages.Strings.Get(5250));
 			}
 		}
 
@@ -239,7 +239,7 @@ namespace FreeDiscBurner
 		{
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(5308));
+				Log.Info(Messages.Strings.Get(5308));
 			}
 
 			// The selected index is saved as the recorder used by later burns. The actions are
@@ -249,7 +249,7 @@ namespace FreeDiscBurner
 
 			if(Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(5382));
+				Log.Info(Messages.Strings.Get(5382));
 			}
 		}
 

@@ -17,8 +17,8 @@ namespace FreeDiscBurner {
 		private void OnBrowseClick(Object e, EventArgs o)
 		{
 			OpenFileDialog s = new OpenFileDialog();
-			s.Title = Messages.Strings.n3vAs3Sp0u(5456);
-			s.Filter = Messages.Strings.n3vAs3Sp0u(5488);
+			s.Title = Messages.Strings.Get(5456);
+			s.Filter = Messages.Strings.Get(5488);
 			s.RestoreDirectory = true;
 			// The folder of the last chosen image is stored under the output-folder key and reused
 			// as the dialog's starting folder.
@@ -68,7 +68,7 @@ namespace FreeDiscBurner {
 		{
 			DVDVideoSoft.Utils.MyFolderItem o;
 			int r = GetIconIndex("");
-			o = new DVDVideoSoft.Utils.MyFolderItem(Messages.Strings.n3vAs3Sp0u(5536), "", r, 0);
+			o = new DVDVideoSoft.Utils.MyFolderItem(Messages.Strings.Get(5536), "", r, 0);
 			actionStack.Push(o);
 		}
 
@@ -172,7 +172,7 @@ namespace FreeDiscBurner {
 				// Rows without a Tag are not layout items; only the one whose text matches the
 				// back entry acts, by going up one level.
 				if (item.Tag == null) {
-					if (item.Text == Messages.Strings.n3vAs3Sp0u(5554)) {
+					if (item.Text == Messages.Strings.Get(5554)) {
 						GoBack(this, null);
 					}
 					return;

@@ -29,7 +29,7 @@ namespace FreeDiscBurner
 
 			if (DvsMain.Log.IsInfoEnabled)
 			{
-				DvsMain.Log.Info(Messages.Strings.n3vAs3Sp0u(7560));
+				DvsMain.Log.Info(Messages.Strings.Get(7560));
 			}
 
 			if (optionsForm.SpeedCombo != null)
@@ -41,18 +41,18 @@ namespace FreeDiscBurner
 				// value 0, so the combo is never left empty.
 				if (w == null)
 				{
-					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.n3vAs3Sp0u(7684)));
+					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.Get(7684)));
 				}
 				else if (w.Count == 0)
 				{
-					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.n3vAs3Sp0u(7600)));
+					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.Get(7600)));
 				}
 				else
 				{
 					for (idx = 0; idx < w.Count; idx++)
 					{
 						spd = AllDiscSpec.GetDriveRecordingSpeed(e.InsertedDiscRecorderType, (uint)w[idx].WriteSpeed);
-						optionsForm.SpeedCombo.Items.Add(spd.ToString() + Messages.Strings.n3vAs3Sp0u(7618));
+						optionsForm.SpeedCombo.Items.Add(spd.ToString() + Messages.Strings.Get(7618));
 						// Resetting to index 0 on every pass leaves the first entry selected when
 						// no saved speed matches below.
 						optionsForm.SpeedCombo.SelectedIndex = 0;
@@ -62,7 +62,7 @@ namespace FreeDiscBurner
 					    e.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrom ||
 					    e.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrw)
 					{
-						s = Messages.Strings.n3vAs3Sp0u(7626);
+						s = Messages.Strings.Get(7626);
 					}
 					else if (e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvddashr ||
 					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.DvddashrDuallayer ||
@@ -74,13 +74,13 @@ namespace FreeDiscBurner
 					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdram ||
 					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdrom)
 					{
-						s = Messages.Strings.n3vAs3Sp0u(7644);
+						s = Messages.Strings.Get(7644);
 					}
 					else if (e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdr ||
 					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdre ||
 					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdrom)
 					{
-						s = Messages.Strings.n3vAs3Sp0u(7664);
+						s = Messages.Strings.Get(7664);
 					}
 
 					// For a recorder type outside the CD, DVD and Blu-ray groups, s stays empty
@@ -139,7 +139,7 @@ namespace FreeDiscBurner
 
 			if (DvsMain.Log.IsInfoEnabled)
 			{
-				DvsMain.Log.Info(Messages.Strings.n3vAs3Sp0u(7702));
+				DvsMain.Log.Info(Messages.Strings.Get(7702));
 			}
 		}
     }

@@ -33,7 +33,7 @@ namespace FreeDiscBurner
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void EndInit2(object component)
+		internal static void EndComponentInit(object component)
 		{
 			((ISupportInitialize)component).EndInit();
 		}
@@ -115,7 +115,7 @@ namespace Startup
 			try {
 				splash = Splash.ShowSplash(programName, new Bitmap((Stream)GetManifestResource(
 					GetTypeFromHandle(typeof(CommonData).TypeHandle).Assembly,
-					Messages.Strings.n3vAs3Sp0u(
+					Messages.Strings.Get(
 					11508))));
 			} catch {
 			}
@@ -179,7 +179,7 @@ namespace Startup
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-			asxGkvOEunilF40YQv.ProgramHost.Togso3rznN64R();
+			ModuleResolution.ProgramHost.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

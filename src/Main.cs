@@ -95,7 +95,7 @@ namespace FreeDiscBurner
 			{
 				// Strings are looked up in the shared resources first, then in this application's
 				// own resources. Any failure yields an empty string instead of an exception.
-				str = (string) new ResourceManager(Messages.Strings.n3vAs3Sp0u(2200), typeof (CommonData).Assembly).GetObject(id);
+				str = (string) new ResourceManager(Messages.Strings.Get(2200), typeof (CommonData).Assembly).GetObject(id);
 				if (string.IsNullOrEmpty(str))
 				{
 					str = (string) new ResourceManager("FreeDiscBurner.StringResources", typeof (StringResources).Assembly).GetObject(id);
@@ -112,16 +112,16 @@ namespace FreeDiscBurner
 		{
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2270));
+				Log.Info(Messages.Strings.Get(2270));
 			}
-			Log.Info(Messages.Strings.n3vAs3Sp0u(2300) + GetOSVersionString(GetOSVersion()));
+			Log.Info(Messages.Strings.Get(2300) + GetOSVersionString(GetOSVersion()));
 			propman[App_Title_PN] = Text;
 			locMgr.ApplyCultureForAll(locMgr.CurrentCulture);
 			try
 			{
 				if (Log.IsInfoEnabled)
 				{
-					Log.Info(Messages.Strings.n3vAs3Sp0u(2324));
+					Log.Info(Messages.Strings.Get(2324));
 				}
 				// A start failure is only logged; startup continues and the burn sequence below
 				// still runs.
@@ -131,25 +131,25 @@ namespace FreeDiscBurner
 			{
 				if (Log.IsErrorEnabled)
 				{
-					Log.Error(Messages.Strings.n3vAs3Sp0u(2378) + ex.SystemError + Messages.Strings.n3vAs3Sp0u(2414) + ex.ToString() + Messages.Strings.n3vAs3Sp0u(2422) + ex.StackTrace);
+					Log.Error(Messages.Strings.Get(2378) + ex.SystemError + Messages.Strings.Get(2414) + ex.ToString() + Messages.Strings.Get(2422) + ex.StackTrace);
 				}
 			}
 			catch (Exception ex)
 			{
 				if (Log.IsErrorEnabled)
 				{
-					Log.Error(Messages.Strings.n3vAs3Sp0u(2428) + ex.ToString() + Messages.Strings.n3vAs3Sp0u(2452) + ex.StackTrace);
+					Log.Error(Messages.Strings.Get(2428) + ex.ToString() + Messages.Strings.Get(2452) + ex.StackTrace);
 				}
 			}
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2458));
+				Log.Info(Messages.Strings.Get(2458));
 			}
 			// Runs after the engine start attempt whether or not it succeeded.
 			RunBurnSequence(true);
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2518));
+				Log.Info(Messages.Strings.Get(2518));
 			}
 		}
 
@@ -157,12 +157,12 @@ namespace FreeDiscBurner
 		{
 			if (Log.IsTraceEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2548));                
+				Log.Info(Messages.Strings.Get(2548));                
 			}
 			UpdateSpaceDisplay();
 			if (Log.IsTraceEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2582));	
+				Log.Info(Messages.Strings.Get(2582));	
 			}
 		}
 
@@ -170,7 +170,7 @@ namespace FreeDiscBurner
 		{
 			if (Log.IsTraceEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2616));	
+				Log.Info(Messages.Strings.Get(2616));	
 			}
 			// The sort order is stored as a boolean where true means Descending, and is written
 			// back the same way in OnFormClosing.
@@ -185,7 +185,7 @@ namespace FreeDiscBurner
 
 			if (Log.IsTraceEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2648));
+				Log.Info(Messages.Strings.Get(2648));
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace FreeDiscBurner
 		{
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2680));
+				Log.Info(Messages.Strings.Get(2680));
 			}
 			// Settings are written before the burner is stopped and before base handling, so they
 			// are saved on every close attempt.
@@ -214,7 +214,7 @@ namespace FreeDiscBurner
 			base.OnFormClosing(sender, e);
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2718));
+				Log.Info(Messages.Strings.Get(2718));
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace FreeDiscBurner
 		{
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2756));
+				Log.Info(Messages.Strings.Get(2756));
 			}
 			// Stays true while the modal dialog and the following burn-sequence refresh run, and
 			// is cleared only after both return.
@@ -242,7 +242,7 @@ namespace FreeDiscBurner
 			isOptionsOpen = false;
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2800));
+				Log.Info(Messages.Strings.Get(2800));
 			}
 		}
 
@@ -250,7 +250,7 @@ namespace FreeDiscBurner
 		{       
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(2844));
+				Log.Info(Messages.Strings.Get(2844));
 			}
 
 			// Erasing is allowed only when the current action plan contains Erase. Otherwise the
@@ -262,7 +262,7 @@ namespace FreeDiscBurner
 					ShowMessageWithCaption(DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc, GetMessageCaption());
 					if (Log.IsInfoEnabled)
 					{
-						Log.Info(Messages.Strings.n3vAs3Sp0u(2890));
+						Log.Info(Messages.Strings.Get(2890));
 					}
 				}
 				else
@@ -270,7 +270,7 @@ namespace FreeDiscBurner
 					ShowMessageWithCaption(DVDVideoSoft.BurnUtils.StringResources.DiscIsNotEraseable, GetMessageCaption());
 					if (Log.IsInfoEnabled)
 					{
-						Log.Info(Messages.Strings.n3vAs3Sp0u(2966));
+						Log.Info(Messages.Strings.Get(2966));
 					}
 				}
 				// Re-plan after the message so the action list reflects whatever disc is in the
@@ -284,12 +284,12 @@ namespace FreeDiscBurner
 			SetControlStates(false);
 
 			InputParamsToErase iptE = new InputParamsToErase();
-			iptE.ClientName = Messages.Strings.n3vAs3Sp0u(3046);
+			iptE.ClientName = Messages.Strings.Get(3046);
 			iptE.ExclusiveAccess = true;
 			iptE.RepairUnrecognizedRwMedia = false;
 			// Quick erase only; unrecognized rewritable media is not repaired.
 			iptE.FullErase = false;
-			iptE.EjectMedia = GetProvider().Get(Messages.Strings.n3vAs3Sp0u(3076), true);
+			iptE.EjectMedia = GetProvider().Get(Messages.Strings.Get(3076), true);
 
 			// Clear leftover progress from an earlier task before the worker begins reporting.
 			progressForm.HideAndClear();
@@ -305,7 +305,7 @@ namespace FreeDiscBurner
 
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info(Messages.Strings.n3vAs3Sp0u(3114));
+				Log.Info(Messages.Strings.Get(3114));
 			}
 		}        
 	}

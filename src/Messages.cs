@@ -8,36 +8,27 @@ namespace Messages
 	internal static class Strings
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static string n3vAs3Sp0u(int id)
-		{
-			return string.Empty;
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string Get(int id)
 		{
-			return n3vAs3Sp0u(id);
-		}
-	}
-}
-
-namespace asxGkvOEunilF40YQv
-{
-	internal static class ProgramHost
-	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void Togso3rznN64R()
-		{
+			return string.Empty;
 		}
 	}
 }
 
 namespace ModuleResolution
 {
+	internal static class ProgramHost
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void Initialize()
+		{
+		}
+	}
+
 	internal partial class DelegateBinder
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void duMxdODLyOMNTOnOa2P(object o)
+		internal static void CallBaseConstructor(object o)
 		{
 		}
 	}
@@ -48,7 +39,7 @@ namespace FreeDiscBurner.Properties
 	internal sealed partial class Settings
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void MkIksXaZA6SBJk4pee1(object o)
+		internal static void CallBaseConstructor(object o)
 		{
 		}
 	}
@@ -56,7 +47,7 @@ namespace FreeDiscBurner.Properties
 	internal partial class Resources
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void KXYXvwakPsauWVGRx9a(object o)
+		internal static void CallBaseConstructor(object o)
 		{
 		}
 	}

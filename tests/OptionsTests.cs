@@ -297,7 +297,7 @@ namespace FreeDiscBurner.Tests
 		/// <summary>A settings key the code names by a hidden string.</summary>
 		private static string Hidden(int id)
 		{
-			return (string)typeof(Main).Assembly.GetType("Messages.Strings").GetMethod("n3vAs3Sp0u", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { id });
+			return (string)typeof(Main).Assembly.GetType("Messages.Strings").GetMethod("Get", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { id });
 		}
 	}
 }

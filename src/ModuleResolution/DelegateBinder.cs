@@ -22,7 +22,7 @@ namespace ModuleResolution
 			FieldInfo[] fields = delegateType.GetFields();
 			for (int i = 0; i < fields.Length; i++) {
 				FieldInfo field = fields[i];
-				MethodInfo method = (MethodInfo)ResolveMethod2(moduleHandle,
+				MethodInfo method = (MethodInfo)ResolveMethod(moduleHandle,
 					GetMetadataToken(field) + 0x06000000);
 				// The target is null because the fields are static. CreateDelegate throws
 				// ArgumentException unless the resolved method is static and matches the
@@ -36,7 +36,7 @@ namespace ModuleResolution
 		public DelegateBinder()
 		{
 			EnsureInitialized();
-			duMxdODLyOMNTOnOa2P(this);
+			CallBaseConstructor(this);
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace ModuleResolution
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ResolveMethod2(object module, int token)
+		internal static object ResolveMethod(object module, int token)
 		{
 			return ((System.Reflection.Module)module).ResolveMethod(token);
 		}
@@ -85,7 +85,7 @@ namespace ModuleResolution
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void EnsureInitialized()
 		{
-			asxGkvOEunilF40YQv.ProgramHost.Togso3rznN64R();
+			ModuleResolution.ProgramHost.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

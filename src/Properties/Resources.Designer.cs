@@ -14,7 +14,7 @@ namespace FreeDiscBurner.Properties
 		internal Resources()
 		{
 			EnsureInitialized();
-			KXYXvwakPsauWVGRx9a(this);
+			CallBaseConstructor(this);
 		}
 		
 		/// <summary>
@@ -50,7 +50,7 @@ namespace FreeDiscBurner.Properties
 		internal static System.Drawing.Bitmap backcolor {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				object obj = GetResourceObject(ResourceManager, Messages.Strings.n3vAs3Sp0u(11598), resourceCulture);
+				object obj = GetResourceObject(ResourceManager, Messages.Strings.Get(11598), resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -58,7 +58,7 @@ namespace FreeDiscBurner.Properties
 		internal static System.Drawing.Icon Error {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				object obj = GetResourceObject(ResourceManager, Messages.Strings.n3vAs3Sp0u(11620), resourceCulture);
+				object obj = GetResourceObject(ResourceManager, Messages.Strings.Get(11620), resourceCulture);
 				return ((System.Drawing.Icon)(obj));
 			}
 		}
@@ -66,7 +66,7 @@ namespace FreeDiscBurner.Properties
 		internal static System.Drawing.Icon MainIcon {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				object obj = GetResourceObject(ResourceManager, Messages.Strings.n3vAs3Sp0u(11634), resourceCulture);
+				object obj = GetResourceObject(ResourceManager, Messages.Strings.Get(11634), resourceCulture);
 				return ((System.Drawing.Icon)(obj));
 			}
 		}
@@ -74,7 +74,7 @@ namespace FreeDiscBurner.Properties
 		internal static System.Drawing.Bitmap ProcessIcon {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				object obj = GetResourceObject(ResourceManager, Messages.Strings.n3vAs3Sp0u(11654), resourceCulture);
+				object obj = GetResourceObject(ResourceManager, Messages.Strings.Get(11654), resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
 			}
 		}
@@ -83,7 +83,7 @@ namespace FreeDiscBurner.Properties
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
 				object obj = GetResourceObject(
-					ResourceManager, Messages.Strings.n3vAs3Sp0u(
+					ResourceManager, Messages.Strings.Get(
 					11680), resourceCulture);
 				return ((System.Drawing.Icon)(obj));
 			}
@@ -92,7 +92,7 @@ namespace FreeDiscBurner.Properties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void EnsureInitialized()
 		{
-			asxGkvOEunilF40YQv.ProgramHost.Togso3rznN64R();
+			ModuleResolution.ProgramHost.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

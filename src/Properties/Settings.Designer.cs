@@ -18,7 +18,7 @@ namespace FreeDiscBurner.Properties
 		public Settings()
 		{
 			EnsureInitialized();
-			MkIksXaZA6SBJk4pee1(this);
+			CallBaseConstructor(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -31,7 +31,7 @@ namespace FreeDiscBurner.Properties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void EnsureInitialized()
 		{
-			asxGkvOEunilF40YQv.ProgramHost.Togso3rznN64R();
+			ModuleResolution.ProgramHost.Initialize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
