@@ -287,8 +287,8 @@ namespace FreeDiscBurner
 				// The busy indicator and labels are refreshed straight away because AddPath runs
 				// on the UI thread and would otherwise block painting.
 				warningPanel.Visible = true;
-				WarningIcon.Visible = false;
-				WarningIcon.Refresh();
+				BusyIcon.Visible = false;
+				BusyIcon.Refresh();
 				warningPanel.Refresh();
 				PromptLabel.Text = StringResources.AddingFolder;
 				PromptLabel.Refresh();

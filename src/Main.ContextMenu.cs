@@ -118,9 +118,9 @@ namespace FreeDiscBurner
             // items. Adding is then enabled again.
             imagePath = "";
 
-            ClearSelectionButton.Enabled = true;
+            DiscImageButton.Enabled = true;
             addFilesButton.Enabled = true;
-            addFilesButton2.Enabled = true;
+            addFolderButton.Enabled = true;
             addFilesMenuItem.Enabled = true;
             addFolderMenuItem.Enabled = true;
             deleteMenuItem.Enabled = true;
@@ -162,9 +162,9 @@ namespace FreeDiscBurner
                 imagePath = "";
             }
 
-            ClearSelectionButton.Enabled = true;
+            DiscImageButton.Enabled = true;
             addFilesButton.Enabled = true;
-            addFilesButton2.Enabled = true;
+            addFolderButton.Enabled = true;
             addFilesMenuItem.Enabled = true;
             addFolderMenuItem.Enabled = true;
             deleteMenuItem.Enabled = true;
@@ -204,7 +204,7 @@ namespace FreeDiscBurner
             if (fileListView.Items.Count != 0)
             {
                 imagePath = "";
-                ClearSelectionButton.Enabled = false;
+                DiscImageButton.Enabled = false;
             }
 
             UpdateMenuState();

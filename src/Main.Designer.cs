@@ -17,60 +17,60 @@ namespace FreeDiscBurner
     {
       ComponentResourceManager resources = new ComponentResourceManager(typeof (Main));
       this.components = new Container();
-      this.StartButton = new Button();
-      this.addFilesButton2 = new Button();
+      this.EraseButton = new Button();
+      this.addFolderButton = new Button();
       this.addFilesButton = new Button();
       this.leftPanel = new Panel();
       this.StatusLabel = new Label();
       this.warningPanel = new Panel();
-      this.WarningIcon = new PictureBox();
+      this.BusyIcon = new PictureBox();
       this.PromptLabel = new Label();
       this.DriveLabel = new Label();
       this.FreeSpaceLabel = new Label();
-      this.ClearSelectionButton = new Button();
+      this.DiscImageButton = new Button();
       this.OccupiedSpaceLabel = new Label();
-      this.discIconBox = new PictureBox();
-      this.discPictureBox = new PictureBox();
+      this.capacityFill = new PictureBox();
+      this.capacityBar = new PictureBox();
       this.fileListView = new ListView();
       this.NameColumnHeader = new ColumnHeader();
       this.sizeColumnHeader = new ColumnHeader();
-      this.PathColumnHeader = new ColumnHeader();
+      this.TypeColumnHeader = new ColumnHeader();
       this.DateColumnHeader = new ColumnHeader();
       this.listContextMenu = new ContextMenuStrip(this.components);
       this.addFolderMenuItem = new ToolStripMenuItem();
       this.addFilesMenuItem = new ToolStripMenuItem();
       this.removeMenuItem = new ToolStripMenuItem();
       this.clearAllMenuItem = new ToolStripMenuItem();
-      this.OptionsMenuItem = new ToolStripMenuItem();
-      this.propertiesMenuItem = new ToolStripMenuItem();
-      this.moveUpMenuItem = new ToolStripMenuItem();
+      this.EraseMenuItem = new ToolStripMenuItem();
+      this.quickEraseMenuItem = new ToolStripMenuItem();
+      this.fullEraseMenuItem = new ToolStripMenuItem();
       this.deleteMenuItem = new ToolStripMenuItem();
-      this.burnMenuItem = new ToolStripMenuItem();
+      this.checkAllMenuItem = new ToolStripMenuItem();
       this.fileImageList = new ImageList(this.components);
       this.recorderComboBox = new ComboBox();
       this.rightPanel = new Panel();
       this.toolPanel = new Panel();
       this.footerPanel = new Panel();
       this.BurnButton = new Button();
-      this.EraseButton = new Button();
+      this.OptionsButton = new Button();
       this.sourceFileDialog = new OpenFileDialog();
       this.folderBrowser = new FolderBrowserDialog();
       this.leftPanel.SuspendLayout();
       this.warningPanel.SuspendLayout();
-      ((ISupportInitialize) this.WarningIcon).BeginInit();
-      ((ISupportInitialize) this.discIconBox).BeginInit();
-      ((ISupportInitialize) this.discPictureBox).BeginInit();
+      ((ISupportInitialize) this.BusyIcon).BeginInit();
+      ((ISupportInitialize) this.capacityFill).BeginInit();
+      ((ISupportInitialize) this.capacityBar).BeginInit();
       this.listContextMenu.SuspendLayout();
       this.footerPanel.SuspendLayout();
       this.SuspendLayout();
-      resources.ApplyResources((object) this.StartButton, "StartButton");
-      this.StartButton.Name = "StartButton";
-      this.StartButton.UseVisualStyleBackColor = true;
-      this.StartButton.Click += new EventHandler(this.EraseDisc);
-      resources.ApplyResources((object) this.addFilesButton2, "addFilesButton2");
-      this.addFilesButton2.Name = "addFilesButton2";
-      this.addFilesButton2.UseVisualStyleBackColor = true;
-      this.addFilesButton2.Click += new EventHandler(this.OnBrowseFolderClick);
+      resources.ApplyResources((object) this.EraseButton, "EraseButton");
+      this.EraseButton.Name = "EraseButton";
+      this.EraseButton.UseVisualStyleBackColor = true;
+      this.EraseButton.Click += new EventHandler(this.EraseDisc);
+      resources.ApplyResources((object) this.addFolderButton, "addFolderButton");
+      this.addFolderButton.Name = "addFolderButton";
+      this.addFolderButton.UseVisualStyleBackColor = true;
+      this.addFolderButton.Click += new EventHandler(this.OnBrowseFolderClick);
       resources.ApplyResources((object) this.addFilesButton, "addFilesButton");
       this.addFilesButton.Name = "addFilesButton";
       this.addFilesButton.UseVisualStyleBackColor = true;
@@ -81,16 +81,16 @@ namespace FreeDiscBurner
       this.leftPanel.Controls.Add((Control) this.warningPanel);
       this.leftPanel.Controls.Add((Control) this.DriveLabel);
       this.leftPanel.Controls.Add((Control) this.FreeSpaceLabel);
-      this.leftPanel.Controls.Add((Control) this.ClearSelectionButton);
+      this.leftPanel.Controls.Add((Control) this.DiscImageButton);
       this.leftPanel.Controls.Add((Control) this.OccupiedSpaceLabel);
-      this.leftPanel.Controls.Add((Control) this.discIconBox);
-      this.leftPanel.Controls.Add((Control) this.discPictureBox);
+      this.leftPanel.Controls.Add((Control) this.capacityFill);
+      this.leftPanel.Controls.Add((Control) this.capacityBar);
       this.leftPanel.Controls.Add((Control) this.fileListView);
       this.leftPanel.Controls.Add((Control) this.recorderComboBox);
       this.leftPanel.Controls.Add((Control) this.rightPanel);
-      this.leftPanel.Controls.Add((Control) this.StartButton);
+      this.leftPanel.Controls.Add((Control) this.EraseButton);
       this.leftPanel.Controls.Add((Control) this.addFilesButton);
-      this.leftPanel.Controls.Add((Control) this.addFilesButton2);
+      this.leftPanel.Controls.Add((Control) this.addFolderButton);
       this.leftPanel.Name = "leftPanel";
       resources.ApplyResources((object) this.StatusLabel, "StatusLabel");
       this.StatusLabel.BackColor = Color.Transparent;
@@ -99,17 +99,17 @@ namespace FreeDiscBurner
       resources.ApplyResources((object) this.warningPanel, "warningPanel");
       this.warningPanel.BackColor = Color.FromArgb(255, 255, 225);
       this.warningPanel.BorderStyle = BorderStyle.FixedSingle;
-      this.warningPanel.Controls.Add((Control) this.WarningIcon);
+      this.warningPanel.Controls.Add((Control) this.BusyIcon);
       this.warningPanel.Controls.Add((Control) this.PromptLabel);
       this.warningPanel.MaximumSize = new Size(692, 80);
       this.warningPanel.MinimumSize = new Size(692, 80);
       this.warningPanel.Name = "warningPanel";
-      resources.ApplyResources((object) this.WarningIcon, "WarningIcon");
-      this.WarningIcon.BackColor = Color.White;
-      this.WarningIcon.MaximumSize = new Size(40, 40);
-      this.WarningIcon.MinimumSize = new Size(40, 40);
-      this.WarningIcon.Name = "WarningIcon";
-      this.WarningIcon.TabStop = false;
+      resources.ApplyResources((object) this.BusyIcon, "BusyIcon");
+      this.BusyIcon.BackColor = Color.White;
+      this.BusyIcon.MaximumSize = new Size(40, 40);
+      this.BusyIcon.MinimumSize = new Size(40, 40);
+      this.BusyIcon.Name = "BusyIcon";
+      this.BusyIcon.TabStop = false;
       resources.ApplyResources((object) this.PromptLabel, "PromptLabel");
       this.PromptLabel.BackColor = Color.Transparent;
       this.PromptLabel.ForeColor = SystemColors.ControlText;
@@ -119,29 +119,29 @@ namespace FreeDiscBurner
       resources.ApplyResources((object) this.FreeSpaceLabel, "FreeSpaceLabel");
       this.FreeSpaceLabel.BackColor = Color.Transparent;
       this.FreeSpaceLabel.Name = "FreeSpaceLabel";
-      resources.ApplyResources((object) this.ClearSelectionButton, "ClearSelectionButton");
-      this.ClearSelectionButton.Name = "ClearSelectionButton";
-      this.ClearSelectionButton.UseVisualStyleBackColor = true;
-      this.ClearSelectionButton.Click += new EventHandler(this.OnBrowseClick);
+      resources.ApplyResources((object) this.DiscImageButton, "DiscImageButton");
+      this.DiscImageButton.Name = "DiscImageButton";
+      this.DiscImageButton.UseVisualStyleBackColor = true;
+      this.DiscImageButton.Click += new EventHandler(this.OnBrowseClick);
       resources.ApplyResources((object) this.OccupiedSpaceLabel, "OccupiedSpaceLabel");
       this.OccupiedSpaceLabel.BackColor = Color.Transparent;
       this.OccupiedSpaceLabel.Name = "OccupiedSpaceLabel";
-      resources.ApplyResources((object) this.discIconBox, "discIconBox");
-      this.discIconBox.BackColor = SystemColors.Control;
-      this.discIconBox.Name = "discIconBox";
-      this.discIconBox.TabStop = false;
-      resources.ApplyResources((object) this.discPictureBox, "discPictureBox");
-      this.discPictureBox.BackColor = SystemColors.Window;
-      this.discPictureBox.BorderStyle = BorderStyle.FixedSingle;
-      this.discPictureBox.Name = "discPictureBox";
-      this.discPictureBox.TabStop = false;
+      resources.ApplyResources((object) this.capacityFill, "capacityFill");
+      this.capacityFill.BackColor = SystemColors.Control;
+      this.capacityFill.Name = "capacityFill";
+      this.capacityFill.TabStop = false;
+      resources.ApplyResources((object) this.capacityBar, "capacityBar");
+      this.capacityBar.BackColor = SystemColors.Window;
+      this.capacityBar.BorderStyle = BorderStyle.FixedSingle;
+      this.capacityBar.Name = "capacityBar";
+      this.capacityBar.TabStop = false;
       this.fileListView.AllowDrop = true;
       resources.ApplyResources((object) this.fileListView, "fileListView");
       this.fileListView.Columns.AddRange(new ColumnHeader[4]
       {
         this.NameColumnHeader,
         this.DateColumnHeader,
-        this.PathColumnHeader,
+        this.TypeColumnHeader,
         this.sizeColumnHeader
       });
       this.fileListView.ContextMenuStrip = this.listContextMenu;
@@ -157,7 +157,7 @@ namespace FreeDiscBurner
       this.fileListView.KeyPress += new KeyPressEventHandler(this.OnKeyPress);
       resources.ApplyResources((object) this.NameColumnHeader, "NameColumnHeader");
       resources.ApplyResources((object) this.sizeColumnHeader, "sizeColumnHeader");
-      resources.ApplyResources((object) this.PathColumnHeader, "PathColumnHeader");
+      resources.ApplyResources((object) this.TypeColumnHeader, "TypeColumnHeader");
       resources.ApplyResources((object) this.DateColumnHeader, "DateColumnHeader");
       this.listContextMenu.Items.AddRange(new ToolStripItem[7]
       {
@@ -165,9 +165,9 @@ namespace FreeDiscBurner
         (ToolStripItem) this.addFilesMenuItem,
         (ToolStripItem) this.removeMenuItem,
         (ToolStripItem) this.clearAllMenuItem,
-        (ToolStripItem) this.OptionsMenuItem,
+        (ToolStripItem) this.EraseMenuItem,
         (ToolStripItem) this.deleteMenuItem,
-        (ToolStripItem) this.burnMenuItem
+        (ToolStripItem) this.checkAllMenuItem
       });
       this.listContextMenu.Name = "listContextMenu";
       resources.ApplyResources((object) this.listContextMenu, "listContextMenu");
@@ -184,25 +184,25 @@ namespace FreeDiscBurner
       resources.ApplyResources((object) this.clearAllMenuItem, "clearAllMenuItem");
       this.clearAllMenuItem.Name = "clearAllMenuItem";
       this.clearAllMenuItem.Click += new EventHandler(this.OnClearClick);
-      this.OptionsMenuItem.DropDownItems.AddRange(new ToolStripItem[2]
+      this.EraseMenuItem.DropDownItems.AddRange(new ToolStripItem[2]
       {
-        (ToolStripItem) this.propertiesMenuItem,
-        (ToolStripItem) this.moveUpMenuItem
+        (ToolStripItem) this.quickEraseMenuItem,
+        (ToolStripItem) this.fullEraseMenuItem
       });
-      resources.ApplyResources((object) this.OptionsMenuItem, "OptionsMenuItem");
-      this.OptionsMenuItem.Name = "OptionsMenuItem";
-      this.propertiesMenuItem.Name = "propertiesMenuItem";
-      resources.ApplyResources((object) this.propertiesMenuItem, "propertiesMenuItem");
-      this.propertiesMenuItem.Click += new EventHandler(this.EraseDisc);
-      this.moveUpMenuItem.Name = "moveUpMenuItem";
-      resources.ApplyResources((object) this.moveUpMenuItem, "moveUpMenuItem");
-      this.moveUpMenuItem.Click += new EventHandler(this.RunErase);
+      resources.ApplyResources((object) this.EraseMenuItem, "EraseMenuItem");
+      this.EraseMenuItem.Name = "EraseMenuItem";
+      this.quickEraseMenuItem.Name = "quickEraseMenuItem";
+      resources.ApplyResources((object) this.quickEraseMenuItem, "quickEraseMenuItem");
+      this.quickEraseMenuItem.Click += new EventHandler(this.EraseDisc);
+      this.fullEraseMenuItem.Name = "fullEraseMenuItem";
+      resources.ApplyResources((object) this.fullEraseMenuItem, "fullEraseMenuItem");
+      this.fullEraseMenuItem.Click += new EventHandler(this.RunErase);
       this.deleteMenuItem.Name = "deleteMenuItem";
       resources.ApplyResources((object) this.deleteMenuItem, "deleteMenuItem");
       this.deleteMenuItem.Click += new EventHandler(this.DeleteSelectedItems);
-      this.burnMenuItem.Name = "burnMenuItem";
-      resources.ApplyResources((object) this.burnMenuItem, "burnMenuItem");
-      this.burnMenuItem.Click += new EventHandler(this.OnItemSelectionChanged);
+      this.checkAllMenuItem.Name = "checkAllMenuItem";
+      resources.ApplyResources((object) this.checkAllMenuItem, "checkAllMenuItem");
+      this.checkAllMenuItem.Click += new EventHandler(this.OnItemSelectionChanged);
       this.fileImageList.ColorDepth = ColorDepth.Depth32Bit;
       resources.ApplyResources((object) this.fileImageList, "fileImageList");
       this.fileImageList.TransparentColor = Color.Transparent;
@@ -220,16 +220,16 @@ namespace FreeDiscBurner
       this.toolPanel.Name = "toolPanel";
       resources.ApplyResources((object) this.footerPanel, "footerPanel");
       this.footerPanel.Controls.Add((Control) this.BurnButton);
-      this.footerPanel.Controls.Add((Control) this.EraseButton);
+      this.footerPanel.Controls.Add((Control) this.OptionsButton);
       this.footerPanel.Name = "footerPanel";
       resources.ApplyResources((object) this.BurnButton, "BurnButton");
       this.BurnButton.Name = "BurnButton";
       this.BurnButton.UseVisualStyleBackColor = true;
       this.BurnButton.Click += new EventHandler(this.OnBurnClick);
-      resources.ApplyResources((object) this.EraseButton, "EraseButton");
-      this.EraseButton.Name = "EraseButton";
-      this.EraseButton.UseVisualStyleBackColor = true;
-      this.EraseButton.Click += new EventHandler(this.OnOptionsClicked);
+      resources.ApplyResources((object) this.OptionsButton, "OptionsButton");
+      this.OptionsButton.Name = "OptionsButton";
+      this.OptionsButton.UseVisualStyleBackColor = true;
+      this.OptionsButton.Click += new EventHandler(this.OnOptionsClicked);
       this.sourceFileDialog.FileName = "sourceFileDialog";
       this.AllowDrop = true;
       this.AutoScaleMode = AutoScaleMode.None;
@@ -245,9 +245,9 @@ namespace FreeDiscBurner
       this.leftPanel.ResumeLayout(false);
       this.leftPanel.PerformLayout();
       this.warningPanel.ResumeLayout(false);
-      ((ISupportInitialize) this.WarningIcon).EndInit();
-      ((ISupportInitialize) this.discIconBox).EndInit();
-      ((ISupportInitialize) this.discPictureBox).EndInit();
+      ((ISupportInitialize) this.BusyIcon).EndInit();
+      ((ISupportInitialize) this.capacityFill).EndInit();
+      ((ISupportInitialize) this.capacityBar).EndInit();
       this.listContextMenu.ResumeLayout(false);
       this.footerPanel.ResumeLayout(false);
       this.ResumeLayout(false);

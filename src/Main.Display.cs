@@ -26,7 +26,7 @@ namespace FreeDiscBurner
 
 			NameColumnHeader.Text = rm.GetString("name");
 			sizeColumnHeader.Text = rm.GetString("size");
-			PathColumnHeader.Text = rm.GetString("path");
+			TypeColumnHeader.Text = rm.GetString("type");
 			DateColumnHeader.Text = rm.GetString("date");
 
 			PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
@@ -94,7 +94,7 @@ namespace FreeDiscBurner
 				Log.Info("UpdateSpaceDisplay");
 			}
 
-			ClearSelectionButton.Enabled = fileListView.Items.Count == 0;
+			DiscImageButton.Enabled = fileListView.Items.Count == 0;
 
 			if (burnActions.Contains(BurnAction.NoDisc) || fileListView.Items.Count == 0)
 			{
@@ -220,18 +220,18 @@ namespace FreeDiscBurner
 
 			// The bar scales to the fraction of DiscCapacity used. Content larger than the
 			// capacity gives a width beyond the container, which is clamped below.
-			barWidth = (long)(discPictureBox.Width * (occupiedK / DiscCapacity));
+			barWidth = (long)(capacityBar.Width * (occupiedK / DiscCapacity));
 
 			if (occupiedK > DiscCapacity)
 			{
-				discPictureBox.BackColor = Color.Red;
+				capacityBar.BackColor = Color.Red;
 			}
 			else
 			{
-				discPictureBox.BackColor = SystemColors.Control;
+				capacityBar.BackColor = SystemColors.Control;
 			}
 
-			discIconBox.Width = (int)(barWidth <= discPictureBox.Width ? barWidth : discPictureBox.Width);
+			capacityFill.Width = (int)(barWidth <= capacityBar.Width ? barWidth : capacityBar.Width);
 
 			// Each element is centred on the one positioned just before it, so these three
 			// assignments must stay in this order.
@@ -241,9 +241,9 @@ namespace FreeDiscBurner
 			PromptLabel.Location = new Point(
 				(warningPanel.Width - PromptLabel.Width) / 2,
 				(warningPanel.Height - PromptLabel.Height) / 2);
-			WarningIcon.Location = new Point(
-				PromptLabel.Left + (PromptLabel.Width - WarningIcon.Width) / 2,
-				PromptLabel.Top + (PromptLabel.Height - WarningIcon.Height) / 2);
+			BusyIcon.Location = new Point(
+				PromptLabel.Left + (PromptLabel.Width - BusyIcon.Width) / 2,
+				PromptLabel.Top + (PromptLabel.Height - BusyIcon.Height) / 2);
 
 			FreeSpaceLabel.BringToFront();
 			OccupiedSpaceLabel.BringToFront();
@@ -262,17 +262,17 @@ namespace FreeDiscBurner
 				Log.Debug("SetControlStates");
 			}
 
-			StartButton.Enabled = enabled;
-			OptionsMenuItem.Enabled = enabled;
 			EraseButton.Enabled = enabled;
+			EraseMenuItem.Enabled = enabled;
+			OptionsButton.Enabled = enabled;
 			BurnButton.Enabled = enabled;
 
-			WarningIcon.Visible = !enabled;
-			WarningIcon.BringToFront();
+			BusyIcon.Visible = !enabled;
+			BusyIcon.BringToFront();
 			if (!enabled)
 			{
 				// Repaints at once so the icon appears before the long-running work that follows.
-				WarningIcon.Refresh();
+				BusyIcon.Refresh();
 			}
 
 			if (Log.IsDebugEnabled)

@@ -51,8 +51,8 @@ namespace FreeDiscBurner {
 				// While an image is listed, adding files or folders, and dropping onto the list,
 				// stays disabled.
 				addFilesButton.Enabled = false;
-				addFilesButton2.Enabled = false;
-				ClearSelectionButton.Enabled = false;
+				addFolderButton.Enabled = false;
+				DiscImageButton.Enabled = false;
 				removeMenuItem.Enabled = true;
 				clearAllMenuItem.Enabled = true;
 				addFilesMenuItem.Enabled = false;
@@ -162,10 +162,10 @@ namespace FreeDiscBurner {
 			if (fileListView.SelectedItems.Count == 1) {
 				if (GetCurrentPath() == "") {
 					addFilesButton.Enabled = false;
-					addFilesButton2.Enabled = false;
+					addFolderButton.Enabled = false;
 				} else {
 					addFilesButton.Enabled = true;
-					addFilesButton2.Enabled = true;
+					addFolderButton.Enabled = true;
 				}
 
 				ListViewItem item = fileListView.SelectedItems[0];
@@ -223,7 +223,7 @@ namespace FreeDiscBurner {
 			UpdateMenuState();
 
 			if (fileListView.Items.Count > 0) {
-				ClearSelectionButton.Enabled = false;
+				DiscImageButton.Enabled = false;
 			}
 		}
 
@@ -260,10 +260,10 @@ namespace FreeDiscBurner {
                     // the folder being left, not the one returned to.
                     if (GetCurrentPath() == "") {
                         addFilesButton.Enabled = false;
-                        addFilesButton2.Enabled = false;
+                        addFolderButton.Enabled = false;
                     } else {
                         addFilesButton.Enabled = true;
-                        addFilesButton2.Enabled = true;
+                        addFolderButton.Enabled = true;
                     }
                     GoBack(this, null);
                     break;

@@ -17,20 +17,20 @@ namespace FreeDiscBurner
         /// </summary>
         private void PopulateFileList(string searchedItem)
         {
-            // With a disc image chosen the list is left as it is and burning stays enabled, since
-            // an image is burned without a file list.
+            // With a disc image chosen the list is left as it is, holding only the image, and
+            // Check all stays enabled.
             if (imagePath != "")
             {
-                burnMenuItem.Enabled = true;
+                checkAllMenuItem.Enabled = true;
                 return;
             }
 
             // Selecting rows from code must not open them as a click does.
             fileListView.SelectedIndexChanged -= new EventHandler(OnSelectionChanged);
             fileListView.Items.Clear();
-            // Burning stays disabled while the list is rebuilt and is enabled again only once
+            // Check all stays disabled while the list is rebuilt and is enabled again only once
             // filling has finished.
-            burnMenuItem.Enabled = false;
+            checkAllMenuItem.Enabled = false;
 
             if (searchedItem != "")
             {
@@ -102,7 +102,7 @@ namespace FreeDiscBurner
             // sorted again once it is filled.
             fileListView.Sort();
             fileListView.SelectedIndexChanged += new EventHandler(OnSelectionChanged);
-            burnMenuItem.Enabled = true;
+            checkAllMenuItem.Enabled = true;
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace FreeDiscBurner.Tests
 				string image = h.AddFile("film.iso", 7000);
 				h.Start();
 				h.OnDialog = form => form.Text == "Open" ? OpenFile(form, image) : DialogResult.Cancel;
-				h.Get<Button>("ClearSelectionButton").PerformClick();
+				h.Get<Button>("DiscImageButton").PerformClick();
 				Assert.Equal("film.iso", h.Get<ListView>("fileListView").Items[0].Text);
 
 				Run(h, h.Get<Button>("BurnButton").PerformClick, Burned);
@@ -97,7 +97,7 @@ namespace FreeDiscBurner.Tests
 				h.Start();
 				Assert.Equal("old.txt", h.Get<ListView>("fileListView").Items[0].Text);
 
-				Run(h, h.Get<Button>("StartButton").PerformClick, Erased);
+				Run(h, h.Get<Button>("EraseButton").PerformClick, Erased);
 				Assert.Equal(new[] { "a with the inserted disc: DVD+RW disc inserted", Erased }, Lines(h));
 				Assert.False(File.Exists(old));
 				Assert.Contains("closed=false", Disc(drive));
@@ -108,7 +108,7 @@ namespace FreeDiscBurner.Tests
 				File.WriteAllText(old, "old");
 				h.Until(() => h.Get<ListView>("fileListView").Items.Count == 1);
 				h.WaitUntilReady();
-				Run(h, h.Get<ToolStripMenuItem>("moveUpMenuItem").PerformClick, Erased);
+				Run(h, h.Get<ToolStripMenuItem>("fullEraseMenuItem").PerformClick, Erased);
 				Assert.False(File.Exists(old));
 				Assert.Contains("closed=false", Disc(drive));
 				Assert.Empty(h.Dialogs);
@@ -125,16 +125,16 @@ namespace FreeDiscBurner.Tests
 				Directory.CreateDirectory(Path.GetDirectoryName(cd));
 				File.WriteAllText(cd, "old");
 				h.Start();
-				h.Get<Button>("StartButton").PerformClick();
-				h.Get<ToolStripMenuItem>("moveUpMenuItem").PerformClick();
+				h.Get<Button>("EraseButton").PerformClick();
+				h.Get<ToolStripMenuItem>("fullEraseMenuItem").PerformClick();
 				h.Get<ComboBox>("recorderComboBox").SelectedIndex = 1;
-				h.Get<Button>("StartButton").PerformClick();
-				h.Get<ToolStripMenuItem>("moveUpMenuItem").PerformClick();
+				h.Get<Button>("EraseButton").PerformClick();
+				h.Get<ToolStripMenuItem>("fullEraseMenuItem").PerformClick();
 
 				Assert.Equal(new[] { "Please insert a disc.", "Please insert a disc.", "This disc cannot be erased.", "This disc cannot be erased or written." },
 					h.Dialogs.Select(dialog => dialog.Substring(dialog.IndexOf(": ") + 2)));
 				Assert.True(File.Exists(cd));
-				Assert.True(h.Get<Button>("StartButton").Enabled);
+				Assert.True(h.Get<Button>("EraseButton").Enabled);
 			}
 		}
 

@@ -33,7 +33,7 @@ namespace FreeDiscBurner.Tests
 				h.Get<ToolStripMenuItem>("addFilesMenuItem").PerformClick();
 				Assert.Equal(new[] { "a.txt", "b.bin", "c.txt" }, Rows(h).OrderBy(row => row));
 				Assert.Equal("6.00 KB", Row(h, "b.bin").SubItems[3].Text);
-				Assert.False(h.Get<Button>("ClearSelectionButton").Enabled);
+				Assert.False(h.Get<Button>("DiscImageButton").Enabled);
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace FreeDiscBurner.Tests
 				h.Start();
 
 				Pick(h, d);
-				h.Get<Button>("addFilesButton2").PerformClick();
+				h.Get<Button>("addFolderButton").PerformClick();
 				Assert.Equal(new[] { "d" }, Rows(h));
 				Assert.Equal("6.00 KB", Row(h, "d").SubItems[3].Text);
 				Assert.False(h.Get<Panel>("warningPanel").Visible);
@@ -79,7 +79,7 @@ namespace FreeDiscBurner.Tests
 
 				Handle(h, "OnDragDrop", files);
 				Assert.Equal(new[] { "a.txt", "d" }, Rows(h).OrderBy(row => row));
-				Assert.False(h.Get<Button>("ClearSelectionButton").Enabled);
+				Assert.False(h.Get<Button>("DiscImageButton").Enabled);
 				Select(h, "d");
 				Drop(h, b);
 				Assert.Equal(new[] { "", "c.txt" }, Rows(h));
@@ -134,7 +134,7 @@ namespace FreeDiscBurner.Tests
 				h.Get<ToolStripMenuItem>("clearAllMenuItem").PerformClick();
 				Assert.Empty(Rows(h));
 				Assert.Equal("Occupied space: 0.00 MB", h.Get<Label>("OccupiedSpaceLabel").Text);
-				Assert.True(h.Get<Button>("ClearSelectionButton").Enabled);
+				Assert.True(h.Get<Button>("DiscImageButton").Enabled);
 				Assert.Empty(h.Dialogs);
 			}
 		}
@@ -169,10 +169,10 @@ namespace FreeDiscBurner.Tests
 				h.Start();
 
 				Pick(h, image);
-				h.Get<Button>("ClearSelectionButton").PerformClick();
+				h.Get<Button>("DiscImageButton").PerformClick();
 				Assert.Equal(new[] { "disc.iso" }, Rows(h));
 				Assert.False(h.Get<Button>("addFilesButton").Enabled);
-				Assert.False(h.Get<Button>("addFilesButton2").Enabled);
+				Assert.False(h.Get<Button>("addFolderButton").Enabled);
 				Assert.False(h.Get<ToolStripMenuItem>("addFilesMenuItem").Enabled);
 				Assert.False(h.Get<ListView>("fileListView").AllowDrop);
 				Assert.Equal("Occupied space: 3.00 MB", h.Get<Label>("OccupiedSpaceLabel").Text);
@@ -186,11 +186,11 @@ namespace FreeDiscBurner.Tests
 				Assert.Empty(Rows(h));
 				Assert.True(h.Get<Button>("addFilesButton").Enabled);
 				Assert.True(h.Get<ListView>("fileListView").AllowDrop);
-				h.Get<Button>("ClearSelectionButton").PerformClick();
+				h.Get<Button>("DiscImageButton").PerformClick();
 				Assert.Equal(new[] { "disc.iso" }, Rows(h));
 				h.Get<ToolStripMenuItem>("clearAllMenuItem").PerformClick();
 				Assert.Empty(Rows(h));
-				Assert.True(h.Get<Button>("addFilesButton2").Enabled);
+				Assert.True(h.Get<Button>("addFolderButton").Enabled);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace FreeDiscBurner.Tests
 				Drop(h, h.AddFile("a.bin", 1 << 20));
 				Assert.Equal("Occupied space: 1.00 MB", h.Get<Label>("OccupiedSpaceLabel").Text);
 				Assert.Equal("Free space: 3.00 MB", h.Get<Label>("FreeSpaceLabel").Text);
-				Assert.Equal(h.Get<PictureBox>("discPictureBox").Width / 4, h.Get<PictureBox>("discIconBox").Width);
+				Assert.Equal(h.Get<PictureBox>("capacityBar").Width / 4, h.Get<PictureBox>("capacityFill").Width);
 				Assert.False(h.Get<Label>("StatusLabel").Visible);
 				Assert.False(h.Get<Label>("PromptLabel").Visible);
 			}
@@ -341,8 +341,8 @@ namespace FreeDiscBurner.Tests
 					status.DrawToBitmap(drawn, new Rectangle(Point.Empty, status.Size));
 					Assert.Contains(Enumerable.Range(0, drawn.Width * drawn.Height), i => drawn.GetPixel(i % drawn.Width, i / drawn.Width).ToArgb() == Color.Red.ToArgb());
 				}
-				Assert.Equal(h.Get<PictureBox>("discPictureBox").Width, h.Get<PictureBox>("discIconBox").Width);
-				Assert.Equal(Color.Red, h.Get<PictureBox>("discPictureBox").BackColor);
+				Assert.Equal(h.Get<PictureBox>("capacityBar").Width, h.Get<PictureBox>("capacityFill").Width);
+				Assert.Equal(Color.Red, h.Get<PictureBox>("capacityBar").BackColor);
 
 				Select(h, "big.bin");
 				Press(h, '.');

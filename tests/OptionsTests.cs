@@ -272,7 +272,7 @@ namespace FreeDiscBurner.Tests
 						.Concat(new[] { "chkEject", "chkFinalize", "chkShutdown", "chkOnlyOnDisc", "chkJolietCheck", "chkUDFCheck" }.Select(name => (object)Ctl<CheckBox>(form, name).Checked)));
 				return answer(form);
 			};
-			h.Get<Button>("EraseButton").PerformClick();
+			h.Get<Button>("OptionsButton").PerformClick();
 			h.WaitUntilReady();
 			return shown;
 		}
