@@ -74,7 +74,7 @@ namespace FreeDiscBurner
             // Detached for the whole block so loading the saved recorder does not raise
             // DriveOptionsComboSelectedIndexChanged for listeners; reattached even when the list
             // is empty.
-            cmbDrive.SelectedIndexChanged -= cmbDriveOptions_SelectedIndexChanged;
+            cmbDrive.SelectedIndexChanged -= cmbDrive_SelectedIndexChanged;
 
             if (cmbDrive.Items.Count > 0)
             {
@@ -85,9 +85,9 @@ namespace FreeDiscBurner
                 cmbDrive.SelectedIndex = recorderIndex >= 0 && recorderIndex < cmbDrive.Items.Count ? recorderIndex : 0;
             }
 
-            cmbDrive.SelectedIndexChanged += cmbDriveOptions_SelectedIndexChanged;
+            cmbDrive.SelectedIndexChanged += cmbDrive_SelectedIndexChanged;
 
-            txtFileName.Text = provider.getString(Main.SettingKey.DiscTitle.ToString());
+            txtDiscTitle.Text = provider.getString(Main.SettingKey.DiscTitle.ToString());
 
             if (cmbSpeed.Items.Count > 0)
             {
@@ -102,7 +102,7 @@ namespace FreeDiscBurner
             chkEject.Checked = provider.getBool(Main.SettingKey.Eject.ToString());
             chkFinalize.Checked = provider.getBool(Main.SettingKey.FinalizeDisc.ToString());
             txtTemp.Text = provider.getString(Main.SettingKey.TempDirectory.ToString());
-            chkOnlyOnDisc.Checked = provider.getBool(Main.SettingKey.ISO9660Check.ToString());
+            chkISO9660Check.Checked = provider.getBool(Main.SettingKey.ISO9660Check.ToString());
             chkJolietCheck.Checked = provider.getBool(Main.SettingKey.JolietCheck.ToString());
             chkUDFCheck.Checked = provider.getBool(Main.SettingKey.UDFCheck.ToString());
 
@@ -124,9 +124,9 @@ namespace FreeDiscBurner
             // Indexes are stored as they are, so -1 is saved when a combo has no selection.
             provider.set(Main.SettingKey.SpeedIndex.ToString(), cmbSpeed.SelectedIndex);
             provider.set(Main.SettingKey.RecorderIndex.ToString(), cmbDrive.SelectedIndex);
-            provider.set(Main.SettingKey.DiscTitle.ToString(), txtFileName.Text);
+            provider.set(Main.SettingKey.DiscTitle.ToString(), txtDiscTitle.Text);
             provider.set(Main.SettingKey.TempDirectory.ToString(), txtTemp.Text);
-            provider.set(Main.SettingKey.ISO9660Check.ToString(), chkOnlyOnDisc.Checked);
+            provider.set(Main.SettingKey.ISO9660Check.ToString(), chkISO9660Check.Checked);
             provider.set(Main.SettingKey.JolietCheck.ToString(), chkJolietCheck.Checked);
             provider.set(Main.SettingKey.UDFCheck.ToString(), chkUDFCheck.Checked);
         }
@@ -169,7 +169,7 @@ namespace FreeDiscBurner
 
         #region Events handlers
 
-        private void btnCheckUpdate_Click(object sender, EventArgs e)
+        private void btnCheckUpdates_Click(object sender, EventArgs e)
         {
             OnCheckUpdatesClick();
         }
@@ -178,14 +178,14 @@ namespace FreeDiscBurner
         {
             // Choose directory
             string path = provider.getString(Main.SettingKey.TempDirectory.ToString());
-            folderBrowserDialog1.SelectedPath = path;
-            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            folderBrowserDialog.SelectedPath = path;
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                txtTemp.Text = folderBrowserDialog1.SelectedPath;
+                txtTemp.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
-        private void cmbDriveOptions_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbDrive_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Forwarded with the combo as sender, and only when someone has subscribed.
             if (DriveOptionsComboSelectedIndexChanged != null)
@@ -231,7 +231,7 @@ namespace FreeDiscBurner
             this.tabOptions = new System.Windows.Forms.TabPage();
             this.chkUDFCheck = new System.Windows.Forms.CheckBox();
             this.chkJolietCheck = new System.Windows.Forms.CheckBox();
-            this.chkOnlyOnDisc = new System.Windows.Forms.CheckBox();
+            this.chkISO9660Check = new System.Windows.Forms.CheckBox();
             this.lblDiscTitle = new System.Windows.Forms.Label();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.txtTemp = new System.Windows.Forms.TextBox();
@@ -241,12 +241,12 @@ namespace FreeDiscBurner
             this.chkShutdown = new System.Windows.Forms.CheckBox();
             this.lblRecordSpeed = new System.Windows.Forms.Label();
             this.cmbSpeed = new System.Windows.Forms.ComboBox();
-            this.txtFileName = new System.Windows.Forms.TextBox();
-            this.labDisk = new System.Windows.Forms.Label();
+            this.txtDiscTitle = new System.Windows.Forms.TextBox();
+            this.labFileSystems = new System.Windows.Forms.Label();
             this.cmbDrive = new System.Windows.Forms.ComboBox();
             this.labDrive = new System.Windows.Forms.Label();
             this.tabMenu = new System.Windows.Forms.TabControl();
-            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.tabAppSettings.SuspendLayout();
             this.tabOptions.SuspendLayout();
             this.tabMenu.SuspendLayout();
@@ -283,7 +283,7 @@ namespace FreeDiscBurner
             resources.ApplyResources(this.btnCheckUpdates, "btnCheckUpdates");
             this.btnCheckUpdates.Name = "btnCheckUpdates";
             this.btnCheckUpdates.UseVisualStyleBackColor = true;
-            this.btnCheckUpdates.Click += new System.EventHandler(this.btnCheckUpdate_Click);
+            this.btnCheckUpdates.Click += new System.EventHandler(this.btnCheckUpdates_Click);
             // 
             // cmbRegionalSettings
             // 
@@ -314,7 +314,7 @@ namespace FreeDiscBurner
             this.tabOptions.BackColor = System.Drawing.Color.Transparent;
             this.tabOptions.Controls.Add(this.chkUDFCheck);
             this.tabOptions.Controls.Add(this.chkJolietCheck);
-            this.tabOptions.Controls.Add(this.chkOnlyOnDisc);
+            this.tabOptions.Controls.Add(this.chkISO9660Check);
             this.tabOptions.Controls.Add(this.lblDiscTitle);
             this.tabOptions.Controls.Add(this.btnBrowse);
             this.tabOptions.Controls.Add(this.txtTemp);
@@ -324,8 +324,8 @@ namespace FreeDiscBurner
             this.tabOptions.Controls.Add(this.chkShutdown);
             this.tabOptions.Controls.Add(this.lblRecordSpeed);
             this.tabOptions.Controls.Add(this.cmbSpeed);
-            this.tabOptions.Controls.Add(this.txtFileName);
-            this.tabOptions.Controls.Add(this.labDisk);
+            this.tabOptions.Controls.Add(this.txtDiscTitle);
+            this.tabOptions.Controls.Add(this.labFileSystems);
             this.tabOptions.Controls.Add(this.cmbDrive);
             this.tabOptions.Controls.Add(this.labDrive);
             resources.ApplyResources(this.tabOptions, "tabOptions");
@@ -344,13 +344,13 @@ namespace FreeDiscBurner
             this.chkJolietCheck.Name = "chkJolietCheck";
             this.chkJolietCheck.UseVisualStyleBackColor = true;
             // 
-            // chkOnlyOnDisc
+            // chkISO9660Check
             // 
-            resources.ApplyResources(this.chkOnlyOnDisc, "chkOnlyOnDisc");
-            this.chkOnlyOnDisc.Checked = true;
-            this.chkOnlyOnDisc.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chkOnlyOnDisc.Name = "chkOnlyOnDisc";
-            this.chkOnlyOnDisc.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.chkISO9660Check, "chkISO9660Check");
+            this.chkISO9660Check.Checked = true;
+            this.chkISO9660Check.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkISO9660Check.Name = "chkISO9660Check";
+            this.chkISO9660Check.UseVisualStyleBackColor = true;
             // 
             // lblDiscTitle
             // 
@@ -406,15 +406,15 @@ namespace FreeDiscBurner
             this.cmbSpeed.FormattingEnabled = true;
             this.cmbSpeed.Name = "cmbSpeed";
             // 
-            // txtFileName
+            // txtDiscTitle
             // 
-            resources.ApplyResources(this.txtFileName, "txtFileName");
-            this.txtFileName.Name = "txtFileName";
+            resources.ApplyResources(this.txtDiscTitle, "txtDiscTitle");
+            this.txtDiscTitle.Name = "txtDiscTitle";
             // 
-            // labDisk
+            // labFileSystems
             // 
-            resources.ApplyResources(this.labDisk, "labDisk");
-            this.labDisk.Name = "labDisk";
+            resources.ApplyResources(this.labFileSystems, "labFileSystems");
+            this.labFileSystems.Name = "labFileSystems";
             // 
             // cmbDrive
             // 
@@ -471,10 +471,10 @@ namespace FreeDiscBurner
         private System.Windows.Forms.TabControl tabMenu;
         private System.Windows.Forms.ComboBox cmbRegionalSettings;
         private System.Windows.Forms.Label lblregionalSettings;
-        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
         private System.Windows.Forms.CheckBox chkUDFCheck;
         private System.Windows.Forms.CheckBox chkJolietCheck;
-        private System.Windows.Forms.CheckBox chkOnlyOnDisc;
+        private System.Windows.Forms.CheckBox chkISO9660Check;
         private System.Windows.Forms.Label lblDiscTitle;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.TextBox txtTemp;
@@ -484,8 +484,8 @@ namespace FreeDiscBurner
         private System.Windows.Forms.CheckBox chkShutdown;
         private System.Windows.Forms.Label lblRecordSpeed;
         private System.Windows.Forms.ComboBox cmbSpeed;
-        private System.Windows.Forms.TextBox txtFileName;
-        private System.Windows.Forms.Label labDisk;
+        private System.Windows.Forms.TextBox txtDiscTitle;
+        private System.Windows.Forms.Label labFileSystems;
         private System.Windows.Forms.ComboBox cmbDrive;
         private System.Windows.Forms.Label labDrive;
 

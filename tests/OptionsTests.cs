@@ -268,8 +268,8 @@ namespace FreeDiscBurner.Tests
 			h.OnDialog = form =>
 			{
 				if (shown == null && form is OptionsForm)
-					shown = string.Join("|", new object[] { Ctl<ComboBox>(form, "cmbDrive").SelectedIndex, Ctl<ComboBox>(form, "cmbSpeed").SelectedIndex, Ctl<TextBox>(form, "txtFileName").Text, Ctl<TextBox>(form, "txtTemp").Text }
-						.Concat(new[] { "chkEject", "chkFinalize", "chkShutdown", "chkOnlyOnDisc", "chkJolietCheck", "chkUDFCheck" }.Select(name => (object)Ctl<CheckBox>(form, name).Checked)));
+					shown = string.Join("|", new object[] { Ctl<ComboBox>(form, "cmbDrive").SelectedIndex, Ctl<ComboBox>(form, "cmbSpeed").SelectedIndex, Ctl<TextBox>(form, "txtDiscTitle").Text, Ctl<TextBox>(form, "txtTemp").Text }
+						.Concat(new[] { "chkEject", "chkFinalize", "chkShutdown", "chkISO9660Check", "chkJolietCheck", "chkUDFCheck" }.Select(name => (object)Ctl<CheckBox>(form, name).Checked)));
 				return answer(form);
 			};
 			h.Get<Button>("OptionsButton").PerformClick();
@@ -282,11 +282,11 @@ namespace FreeDiscBurner.Tests
 		{
 			Ctl<ComboBox>(form, "cmbDrive").SelectedIndex = drive;
 			Ctl<ComboBox>(form, "cmbSpeed").SelectedIndex = speed;
-			Ctl<TextBox>(form, "txtFileName").Text = title;
+			Ctl<TextBox>(form, "txtDiscTitle").Text = title;
 			Ctl<TextBox>(form, "txtTemp").Text = temp;
 			foreach (string name in new[] { "chkEject", "chkFinalize", "chkShutdown", "chkJolietCheck", "chkUDFCheck" })
 				Ctl<CheckBox>(form, name).Checked = flag;
-			Ctl<CheckBox>(form, "chkOnlyOnDisc").Checked = !flag;
+			Ctl<CheckBox>(form, "chkISO9660Check").Checked = !flag;
 		}
 
 		private static T Ctl<T>(Form form, string name)
