@@ -165,34 +165,34 @@ namespace FreeDiscBurner
         /// </summary>
         void InitializeComponent()
         {
-            this.flowLayoutPanelDialog2 = new System.Windows.Forms.Panel();
-            this.flowLayoutPanelDialog1 = new System.Windows.Forms.Panel();
+            this.separatorPanel = new System.Windows.Forms.Panel();
+            this.buttonPanel = new System.Windows.Forms.Panel();
             this.ButtonYesToAll = new System.Windows.Forms.Button();
             this.ButtonNoToAll = new System.Windows.Forms.Button();
             this.ButtonYes = new System.Windows.Forms.Button();
             this.ButtonNo = new System.Windows.Forms.Button();
             this.textBoxLog = new System.Windows.Forms.TextBox();
-            this.flowLayoutPanelDialog1.SuspendLayout();
+            this.buttonPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // flowLayoutPanelDialog2
+            // separatorPanel
             // 
-            this.flowLayoutPanelDialog2.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.flowLayoutPanelDialog2.Location = new System.Drawing.Point(0, 85);
-            this.flowLayoutPanelDialog2.Name = "flowLayoutPanelDialog2";
-            this.flowLayoutPanelDialog2.Size = new System.Drawing.Size(406, 1);
-            this.flowLayoutPanelDialog2.TabIndex = 0;
+            this.separatorPanel.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.separatorPanel.Location = new System.Drawing.Point(0, 85);
+            this.separatorPanel.Name = "separatorPanel";
+            this.separatorPanel.Size = new System.Drawing.Size(406, 1);
+            this.separatorPanel.TabIndex = 0;
             // 
-            // flowLayoutPanelDialog1
+            // buttonPanel
             // 
-            this.flowLayoutPanelDialog1.Controls.Add(this.ButtonYesToAll);
-            this.flowLayoutPanelDialog1.Controls.Add(this.ButtonNoToAll);
-            this.flowLayoutPanelDialog1.Controls.Add(this.ButtonYes);
-            this.flowLayoutPanelDialog1.Controls.Add(this.ButtonNo);
-            this.flowLayoutPanelDialog1.Location = new System.Drawing.Point(0, 86);
-            this.flowLayoutPanelDialog1.Name = "flowLayoutPanelDialog1";
-            this.flowLayoutPanelDialog1.Size = new System.Drawing.Size(406, 40);
-            this.flowLayoutPanelDialog1.TabIndex = 1;
+            this.buttonPanel.Controls.Add(this.ButtonYesToAll);
+            this.buttonPanel.Controls.Add(this.ButtonNoToAll);
+            this.buttonPanel.Controls.Add(this.ButtonYes);
+            this.buttonPanel.Controls.Add(this.ButtonNo);
+            this.buttonPanel.Location = new System.Drawing.Point(0, 86);
+            this.buttonPanel.Name = "buttonPanel";
+            this.buttonPanel.Size = new System.Drawing.Size(406, 40);
+            this.buttonPanel.TabIndex = 1;
             // 
             // ButtonYesToAll
             // 
@@ -249,14 +249,14 @@ namespace FreeDiscBurner
             this.ClientSize = new System.Drawing.Size(406, 126);
             this.ControlBox = false;
             this.Controls.Add(this.textBoxLog);
-            this.Controls.Add(this.flowLayoutPanelDialog1);
-            this.Controls.Add(this.flowLayoutPanelDialog2);
+            this.Controls.Add(this.buttonPanel);
+            this.Controls.Add(this.separatorPanel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormDialog";
             this.Text = "";
-            this.flowLayoutPanelDialog1.ResumeLayout(false);
+            this.buttonPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -266,8 +266,8 @@ namespace FreeDiscBurner
         #region methods.InitializeComponent
 
         private System.ComponentModel.IContainer _components;
-        private System.Windows.Forms.Panel flowLayoutPanelDialog2;
-        private System.Windows.Forms.Panel flowLayoutPanelDialog1;
+        private System.Windows.Forms.Panel separatorPanel;
+        private System.Windows.Forms.Panel buttonPanel;
         private System.Windows.Forms.Button ButtonYesToAll;
         private System.Windows.Forms.Button ButtonNoToAll;
         private System.Windows.Forms.Button ButtonYes;
