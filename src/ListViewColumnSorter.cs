@@ -14,7 +14,7 @@ namespace FreeDiscBurner
 		/// <summary>
 		/// Specifies the column to be sorted
 		/// </summary>
-		private int m_extraction;
+		private int m_sortColumn;
 		/// <summary>
 		/// Specifies the order in which to sort (i.e. 'Ascending').
 		/// </summary>
@@ -26,7 +26,7 @@ namespace FreeDiscBurner
 		public ListViewColumnSorter()
 		{
 			// Initialize the column to '0'
-			this.m_extraction = 0;
+			this.m_sortColumn = 0;
 
 			// Initialize the sort order to 'none'
 			this.m_sortOrder = SortOrder.None;
@@ -92,7 +92,7 @@ namespace FreeDiscBurner
 
 			// A column number outside 0 to 3 leaves the result at 0, which keeps rows within a
 			// group in place.
-			switch (this.m_extraction)
+			switch (this.m_sortColumn)
 			{
 				case 0:
 					result = nameX.CompareTo(nameY);
@@ -134,11 +134,11 @@ namespace FreeDiscBurner
 		{
 			get
 			{
-				return this.m_extraction;
+				return this.m_sortColumn;
 			}
 			set
 			{
-				this.m_extraction = value;
+				this.m_sortColumn = value;
 			}
 		}
 		/// <summary>

@@ -69,13 +69,13 @@ namespace FreeDiscBurner
                 MessageBox.Show(StringResources.DiscIsNotEraseable, Application.ProductName);
                 if (Log.IsInfoEnabled)
                 {
-                    Log.Info(StringConstants.DiscIsErasable);
+                    Log.Info(StringConstants.DiscIsNotErasable);
                 }
             }
             PlanBurnActions(true);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool CheckSpaceForMp3()
+        private bool CheckTempFreeSpace()
         {
             // GetSizeOnDisc is divided as an integer by 1024 first, so any remainder below one
             // kilobyte is dropped before the double division; the shown figure can fall slightly
@@ -273,13 +273,13 @@ namespace FreeDiscBurner
             // setting says.
             if (layout.GetRootItemCount() == 2
                 && ((layout.GetRootItemByIndex(0).IsDirectory
-                     && layout.GetRootItemByIndex(0).NameDefinedByUser == StringConstants.DiscFolder1
+                     && layout.GetRootItemByIndex(0).NameDefinedByUser == StringConstants.AudioTsFolder
                      && layout.GetRootItemByIndex(1).IsDirectory
-                     && layout.GetRootItemByIndex(1).NameDefinedByUser == StringConstants.DiscFolder2)
+                     && layout.GetRootItemByIndex(1).NameDefinedByUser == StringConstants.VideoTsFolder)
                     || (layout.GetRootItemByIndex(1).IsDirectory
-                     && layout.GetRootItemByIndex(1).NameDefinedByUser == StringConstants.DiscFolder3
+                     && layout.GetRootItemByIndex(1).NameDefinedByUser == StringConstants.AudioTsFolder
                      && layout.GetRootItemByIndex(0).IsDirectory
-                     && layout.GetRootItemByIndex(0).NameDefinedByUser == StringConstants.DiscFolder4)))
+                     && layout.GetRootItemByIndex(0).NameDefinedByUser == StringConstants.VideoTsFolder)))
             {
                 inputParams.CloseMedia = true;
                 inputParams.ContinueMultiSession = false;
@@ -304,8 +304,7 @@ namespace FreeDiscBurner
                 Log.Info("");
             }
 
-            // An ISO burn always closes the media and never continues a multisession. RetryLimit
-            // also serves as the maximum number of seconds to wait for the burn to finish.
+            // An ISO burn always closes the media and never continues a multisession.
             return new InputParamsToBurnIso()
             {
                 ClientName = StringConstants.IsoBurnClient,
@@ -314,7 +313,7 @@ namespace FreeDiscBurner
                 ContinueMultiSession = false,
                 EjectMedia = GetProvider().getBool(Main.SettingKey.Eject.ToString()),
                 FilePath = imagePath,
-                MaxWaitToFinishSeconds = RetryLimit,
+                MaxWaitToFinishSeconds = MaxWaitSeconds,
                 VerificationLevel = BurnVerificationType.None,
                 VolumeName = string.IsNullOrEmpty(GetProvider().getString(Main.SettingKey.DiscTitle.ToString()))
                     ? BuildDateLabel()

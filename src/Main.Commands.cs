@@ -97,7 +97,7 @@ namespace FreeDiscBurner
 				// The temp folder is prepared first so the second check only runs once a working
 				// folder exists. If either one fails, the action plan is rebuilt and nothing is
 				// started.
-				if(!EnsureTempDirectory() || !CheckSpaceForMp3())
+				if(!EnsureTempDirectory() || !CheckTempFreeSpace())
 				{
 					PlanBurnActions(false);
 					return;
@@ -220,14 +220,14 @@ namespace FreeDiscBurner
 			}
 		}
 
-		private void LogBurnStage(int stage)
+		private void OnVolumeChanged(int change)
 		{
 			if(Log.IsInfoEnabled)
 			{
 				Log.Info(Messages.Strings.Get(5192));
 			}
 
-			RunBurnSequence(true);
+			RefreshRecorders(true);
 
 			if(Log.IsInfoEnabled)
 			{
@@ -274,7 +274,7 @@ namespace FreeDiscBurner
 				GetProvider().set(PN.OutputFolder.ToString(), Path.GetDirectoryName(sourceFileDialog.FileName));
 			}
 
-			UpdateMenuState();
+			RefreshFileList();
 		}
 
 		private void OnBrowseFolderClick(object sender, EventArgs e)
@@ -299,7 +299,7 @@ namespace FreeDiscBurner
 
 			warningPanel.Visible = false;
 			PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
-			UpdateMenuState();
+			RefreshFileList();
 		}
 	}
 }

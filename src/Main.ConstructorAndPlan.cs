@@ -17,8 +17,8 @@ namespace FreeDiscBurner
 
 			columnSorter = new ListViewColumnSorter();
 			SetListViewSorter(fileListView, columnSorter);
-			actionStack = new Stack();
-			PushCurrentFolder();
+			folderStack = new Stack();
+			PushRootFolder();
 			layout = new MediaFileLayout();
 			secondaryLayout = new MediaFileLayout();
 			imagePath = "";
@@ -35,7 +35,7 @@ namespace FreeDiscBurner
 			optionsForm.CultureChanged += ApplyCulture;
 
 			volumeMonitor = new DeviceVolumeMonitor();
-			volumeMonitor.VolumeChanged += LogBurnStage;
+			volumeMonitor.VolumeChanged += OnVolumeChanged;
 
 			propsLoadDefaults();
 		}
@@ -81,8 +81,8 @@ namespace FreeDiscBurner
 			optionsForm.SpeedCombo.Items.Clear();
 			PrepareBurnMedia(info, updateIsoContent);
 
-			isBurnComplete = false;
-			UpdateMenuState();
+			isRefreshingRecorders = false;
+			RefreshFileList();
 			SetControlStates(true);
 		}
 	}

@@ -110,7 +110,7 @@ namespace FreeDiscBurner
                     fileListView.Items[idx].Selected = true;
                 }
 
-                UpdateMenuState();
+                RefreshFileList();
                 return;
             }
 
@@ -126,7 +126,7 @@ namespace FreeDiscBurner
             deleteMenuItem.Enabled = true;
             fileListView.AllowDrop = true;
 
-            UpdateMenuState();
+            RefreshFileList();
         }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -170,7 +170,7 @@ namespace FreeDiscBurner
             deleteMenuItem.Enabled = true;
             fileListView.AllowDrop = true;
 
-            UpdateMenuState();
+            RefreshFileList();
         }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -199,7 +199,7 @@ namespace FreeDiscBurner
 
             BurnButton.Enabled = true;
 
-            UpdateMenuState();
+            RefreshFileList();
 
             if (fileListView.Items.Count != 0)
             {
@@ -207,11 +207,11 @@ namespace FreeDiscBurner
                 DiscImageButton.Enabled = false;
             }
 
-            UpdateMenuState();
+            RefreshFileList();
         }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnItemSelectionChanged(object sender, EventArgs e)
+        private void OnCheckAllClick(object sender, EventArgs e)
         {
             // An empty list has no row 0, so return before indexing it.
             if (fileListView.Items.Count == 0)

@@ -122,7 +122,7 @@ namespace FreeDiscBurner
       resources.ApplyResources((object) this.DiscImageButton, "DiscImageButton");
       this.DiscImageButton.Name = "DiscImageButton";
       this.DiscImageButton.UseVisualStyleBackColor = true;
-      this.DiscImageButton.Click += new EventHandler(this.OnBrowseClick);
+      this.DiscImageButton.Click += new EventHandler(this.OnBrowseImageClick);
       resources.ApplyResources((object) this.OccupiedSpaceLabel, "OccupiedSpaceLabel");
       this.OccupiedSpaceLabel.BackColor = Color.Transparent;
       this.OccupiedSpaceLabel.Name = "OccupiedSpaceLabel";
@@ -202,7 +202,7 @@ namespace FreeDiscBurner
       this.deleteMenuItem.Click += new EventHandler(this.DeleteSelectedItems);
       this.checkAllMenuItem.Name = "checkAllMenuItem";
       resources.ApplyResources((object) this.checkAllMenuItem, "checkAllMenuItem");
-      this.checkAllMenuItem.Click += new EventHandler(this.OnItemSelectionChanged);
+      this.checkAllMenuItem.Click += new EventHandler(this.OnCheckAllClick);
       this.fileImageList.ColorDepth = ColorDepth.Depth32Bit;
       resources.ApplyResources((object) this.fileImageList, "fileImageList");
       this.fileImageList.TransparentColor = Color.Transparent;
@@ -241,7 +241,7 @@ namespace FreeDiscBurner
       this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
       this.Load += new EventHandler(this.InitializeBurner);
       this.Shown += new EventHandler(this.RestoreListColumns);
-      this.Resize += new EventHandler(this.LogTraceSettings);
+      this.Resize += new EventHandler(this.OnMainResize);
       this.leftPanel.ResumeLayout(false);
       this.leftPanel.PerformLayout();
       this.warningPanel.ResumeLayout(false);

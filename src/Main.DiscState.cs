@@ -22,6 +22,6 @@ namespace FreeDiscBurner
         /// </summary>
         private List<BurnAction> burnActions = new List<BurnAction>();
 
-        private bool isBurnComplete;
+        private bool isRefreshingRecorders;
     }
 }

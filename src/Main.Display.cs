@@ -43,18 +43,18 @@ namespace FreeDiscBurner
 
 		#region Recorders
 
-		private void RunBurnSequence(bool startBurn = true)
+		private void RefreshRecorders(bool enumerate = true)
 		{
-			isBurnComplete = true;
+			isRefreshingRecorders = true;
 
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info("RunBurnSequence");
+				Log.Info("RefreshRecorders");
 			}
 
 			SetControlStates(false);
 
-			if (startBurn)
+			if (enumerate)
 			{
 				if (burnWorker.IsBusy())
 				{
@@ -75,7 +75,7 @@ namespace FreeDiscBurner
 
 			if (Log.IsInfoEnabled)
 			{
-				Log.Info("RunBurnSequence complete");
+				Log.Info("RefreshRecorders complete");
 			}
 		}
 
@@ -107,8 +107,8 @@ namespace FreeDiscBurner
 					PromptLabel.Text = DVDVideoSoft.BurnUtils.StringResources.PleaseInsertDisc;
 				}
 				warningPanel.Visible = true;
-				// The prompt stays hidden while isBurnComplete is true.
-				PromptLabel.Visible = !isBurnComplete;
+				// The prompt stays hidden while isRefreshingRecorders is true.
+				PromptLabel.Visible = !isRefreshingRecorders;
 			}
 			else
 			{

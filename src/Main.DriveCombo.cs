@@ -134,12 +134,12 @@ namespace FreeDiscBurner
 			}
 
 			// Handlers are detached while the index is set from code, so restoring the saved
-			// choice does not fire OnRecorderChanged or OnMainLoad; they are reattached right
-			// after.
+			// choice does not fire OnRecorderChanged or OnOptionsDriveChanged; they are reattached
+			// right after.
 			recorderComboBox.SelectedIndexChanged -= new EventHandler(OnRecorderChanged);
 			if (optionsForm.DriveCombo != null)
 			{
-				optionsForm.DriveCombo.SelectedIndexChanged -= new EventHandler(OnMainLoad);
+				optionsForm.DriveCombo.SelectedIndexChanged -= new EventHandler(OnOptionsDriveChanged);
 			}
 
 			recorderComboBox.SelectedIndex = recorderIndex;
@@ -151,7 +151,7 @@ namespace FreeDiscBurner
 			recorderComboBox.SelectedIndexChanged += new EventHandler(OnRecorderChanged);
 			if (optionsForm.DriveCombo != null)
 			{
-				optionsForm.DriveCombo.SelectedIndexChanged += new EventHandler(OnMainLoad);
+				optionsForm.DriveCombo.SelectedIndexChanged += new EventHandler(OnOptionsDriveChanged);
 			}
 
 			PlanBurnActions(true);

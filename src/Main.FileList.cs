@@ -14,7 +14,7 @@ namespace FreeDiscBurner {
 	public partial class Main : DvsMain
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnBrowseClick(Object e, EventArgs o)
+		private void OnBrowseImageClick(Object e, EventArgs o)
 		{
 			OpenFileDialog s = new OpenFileDialog();
 			s.Title = Messages.Strings.Get(5456);
@@ -33,7 +33,7 @@ namespace FreeDiscBurner {
 				// becomes the only entry shown.
 				ClearFolderStack();
 				layout.DelAll();
-				UpdateMenuState();
+				RefreshFileList();
 
 				FileInfo v = new FileInfo(imagePath);
 				string x = v.LastWriteTime.ToString();
@@ -64,26 +64,26 @@ namespace FreeDiscBurner {
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void PushCurrentFolder()
+		private void PushRootFolder()
 		{
 			DVDVideoSoft.Utils.MyFolderItem o;
 			int r = GetIconIndex("");
 			o = new DVDVideoSoft.Utils.MyFolderItem(Messages.Strings.Get(5536), "", r, 0);
-			actionStack.Push(o);
+			folderStack.Push(o);
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GoBack(Object e, EventArgs o) {
-            if (actionStack.Count != 0) {
-                actionStack.Pop();
+            if (folderStack.Count != 0) {
+                folderStack.Pop();
                 PopulateFileList(GetCurrentPath());
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string GetCurrentPath() {
-            if (actionStack.Count != 0) {
-                return ((DVDVideoSoft.Utils.MyFolderItem)actionStack.Peek()).data;
+            if (folderStack.Count != 0) {
+                return ((DVDVideoSoft.Utils.MyFolderItem)folderStack.Peek()).data;
             }
             return "";
 		}
@@ -94,9 +94,9 @@ namespace FreeDiscBurner {
 			int i;
 			// The stack is popped down to a single entry, never emptied; with an empty stack,
 			// count is -1 and the loop does nothing.
-			int count = actionStack.Count - 1;
+			int count = folderStack.Count - 1;
 			for (i = 0; i < count; i++) {
-				actionStack.Pop();
+				folderStack.Pop();
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace FreeDiscBurner {
 					ResetItemNames(o);
 				}
 				// Only the visible list is cleared here; the caller refills it through
-				// UpdateMenuState once all paths are added.
+				// RefreshFileList once all paths are added.
 				fileListView.Items.Clear();
 			}
 			catch (Exception t) {
@@ -134,7 +134,7 @@ namespace FreeDiscBurner {
             }
         }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void UpdateMenuState()
+		private void RefreshFileList()
 		{
             PopulateFileList(GetCurrentPath());
             UpdateSpaceDisplay();
@@ -194,8 +194,8 @@ namespace FreeDiscBurner {
 					DVDVideoSoft.Utils.MyFolderItem v;
 					// The new entry records the stack depth before the push as its level, so the
 					// root entry is at level 0.
-					v = new DVDVideoSoft.Utils.MyFolderItem(item.Text, t, u, actionStack.Count);
-					actionStack.Push(v);
+					v = new DVDVideoSoft.Utils.MyFolderItem(item.Text, t, u, folderStack.Count);
+					folderStack.Push(v);
 					PopulateFileList(t);
 				}
 			}
@@ -220,7 +220,7 @@ namespace FreeDiscBurner {
             }
 
             BurnButton.Enabled = true;
-			UpdateMenuState();
+			RefreshFileList();
 
 			if (fileListView.Items.Count > 0) {
 				DiscImageButton.Enabled = false;

@@ -59,18 +59,18 @@ namespace FreeDiscBurner
             {
                 for (int i = 0; i < secondaryLayout.GetRootItemCount(); i++)
                 {
-                    MediaItem.IMediaItem audioRootItem = secondaryLayout.GetRootItemByIndex(i);
-                    ListViewItem audioItem = fileListView.Items.Add(audioRootItem.DisplayName);
+                    MediaItem.IMediaItem discRootItem = secondaryLayout.GetRootItemByIndex(i);
+                    ListViewItem discItem = fileListView.Items.Add(discRootItem.DisplayName);
 
                     // Items from the secondary layout are listed first and greyed out, telling
                     // them apart from the main layout's items.
-                    audioItem.ForeColor = SystemColors.GrayText;
-                    audioItem.ImageIndex = GetIconIndex(audioRootItem.Path);
-                    audioItem.ImageKey = IconKeys.DiscItem;
-                    audioItem.SubItems.Add(File.GetLastWriteTime(audioRootItem.Path).ToString());
-                    audioItem.SubItems.Add(GetFileTypeName(audioRootItem.Path));
-                    audioItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)audioRootItem.SizeOnDisc));
-                    audioItem.Tag = audioRootItem;
+                    discItem.ForeColor = SystemColors.GrayText;
+                    discItem.ImageIndex = GetIconIndex(discRootItem.Path);
+                    discItem.ImageKey = IconKeys.DiscItem;
+                    discItem.SubItems.Add(File.GetLastWriteTime(discRootItem.Path).ToString());
+                    discItem.SubItems.Add(GetFileTypeName(discRootItem.Path));
+                    discItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)discRootItem.SizeOnDisc));
+                    discItem.Tag = discRootItem;
                 }
 
                 for (int i = 0; i < layout.GetRootItemCount(); i++)
@@ -127,7 +127,7 @@ namespace FreeDiscBurner
             }
         }
 
-        private void OnMainLoad(object sender, EventArgs e)
+        private void OnOptionsDriveChanged(object sender, EventArgs e)
         {
             if (Log.IsInfoEnabled)
             {

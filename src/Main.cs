@@ -25,11 +25,11 @@ namespace FreeDiscBurner
 		private IBurnerManager burnerManager;
 		private BurnWorker burnWorker;
 		private List<BurnerInfo> burnerInfos;
-		private Stack actionStack;
+		private Stack folderStack;
 		private MediaItem.MediaFileLayout layout;
 		private MediaItem.MediaFileLayout secondaryLayout;
 		private DeviceVolumeMonitor volumeMonitor;
-		private const int RetryLimit = 10;
+		private const int MaxWaitSeconds = 10;
 		private string imagePath;
 		private bool isOptionsOpen = false;
 		private bool appendProgress;
@@ -146,14 +146,14 @@ namespace FreeDiscBurner
 				Log.Info(Messages.Strings.Get(2458));
 			}
 			// Runs after the engine start attempt whether or not it succeeded.
-			RunBurnSequence(true);
+			RefreshRecorders(true);
 			if (Log.IsInfoEnabled)
 			{
 				Log.Info(Messages.Strings.Get(2518));
 			}
 		}
 
-		private void LogTraceSettings(object e, EventArgs o)
+		private void OnMainResize(object e, EventArgs o)
 		{
 			if (Log.IsTraceEnabled)
 			{
@@ -237,7 +237,7 @@ namespace FreeDiscBurner
 			// Reattach only after the index is restored, so later user selections are handled
 			// again.
 			recorderComboBox.SelectedIndexChanged += new EventHandler(OnRecorderChanged);
-			RunBurnSequence(false);
+			RefreshRecorders(false);
 
 			isOptionsOpen = false;
 			if (Log.IsInfoEnabled)

@@ -12,7 +12,7 @@ namespace FreeDiscBurner
 		public const string StartedEraseOperation = "Started erase operation";
 		public const string UserChooseEraseDisk = "User chose to erase the disc";
 		public const string WaitingMedia = "Waiting for a disc";
-		public const string DiscIsErasable = "Checked whether the disc is erasable";
+		public const string DiscIsNotErasable = "The disc cannot be erased";
 		public const string CheckingMedia = "Checking the disc";
 		public const string NoDisc = "No disc";
 		public const string DiscIsNotWritable = "The disc cannot be written";
@@ -26,10 +26,8 @@ namespace FreeDiscBurner
 		public const string NeededSpaceTemp = "{0} {1}";
 		public const string FreeSpaceTemp = "{0} {1}";
 
-		// The two folders of a DVD-video disc, in the two orders the check accepts.
-		public const string DiscFolder1 = "AUDIO_TS";
-		public const string DiscFolder2 = "VIDEO_TS";
-		public const string DiscFolder3 = "AUDIO_TS";
-		public const string DiscFolder4 = "VIDEO_TS";
+		// The two folders of a DVD-video disc.
+		public const string AudioTsFolder = "AUDIO_TS";
+		public const string VideoTsFolder = "VIDEO_TS";
 	}
 }
