@@ -63,80 +63,80 @@ namespace FreeDiscBurner
       this.listContextMenu.SuspendLayout();
       this.footerPanel.SuspendLayout();
       this.SuspendLayout();
-      resources.ApplyResources((object) this.EraseButton, "EraseButton");
+      resources.ApplyResources(this.EraseButton, "EraseButton");
       this.EraseButton.Name = "EraseButton";
       this.EraseButton.UseVisualStyleBackColor = true;
       this.EraseButton.Click += new EventHandler(this.EraseDisc);
-      resources.ApplyResources((object) this.addFolderButton, "addFolderButton");
+      resources.ApplyResources(this.addFolderButton, "addFolderButton");
       this.addFolderButton.Name = "addFolderButton";
       this.addFolderButton.UseVisualStyleBackColor = true;
       this.addFolderButton.Click += new EventHandler(this.OnBrowseFolderClick);
-      resources.ApplyResources((object) this.addFilesButton, "addFilesButton");
+      resources.ApplyResources(this.addFilesButton, "addFilesButton");
       this.addFilesButton.Name = "addFilesButton";
       this.addFilesButton.UseVisualStyleBackColor = true;
       this.addFilesButton.Click += new EventHandler(this.OnAddFilesClick);
       this.leftPanel.AllowDrop = true;
-      resources.ApplyResources((object) this.leftPanel, "leftPanel");
-      this.leftPanel.Controls.Add((Control) this.StatusLabel);
-      this.leftPanel.Controls.Add((Control) this.warningPanel);
-      this.leftPanel.Controls.Add((Control) this.DriveLabel);
-      this.leftPanel.Controls.Add((Control) this.FreeSpaceLabel);
-      this.leftPanel.Controls.Add((Control) this.DiscImageButton);
-      this.leftPanel.Controls.Add((Control) this.OccupiedSpaceLabel);
-      this.leftPanel.Controls.Add((Control) this.capacityFill);
-      this.leftPanel.Controls.Add((Control) this.capacityBar);
-      this.leftPanel.Controls.Add((Control) this.fileListView);
-      this.leftPanel.Controls.Add((Control) this.recorderComboBox);
-      this.leftPanel.Controls.Add((Control) this.rightPanel);
-      this.leftPanel.Controls.Add((Control) this.EraseButton);
-      this.leftPanel.Controls.Add((Control) this.addFilesButton);
-      this.leftPanel.Controls.Add((Control) this.addFolderButton);
+      resources.ApplyResources(this.leftPanel, "leftPanel");
+      this.leftPanel.Controls.Add(this.StatusLabel);
+      this.leftPanel.Controls.Add(this.warningPanel);
+      this.leftPanel.Controls.Add(this.DriveLabel);
+      this.leftPanel.Controls.Add(this.FreeSpaceLabel);
+      this.leftPanel.Controls.Add(this.DiscImageButton);
+      this.leftPanel.Controls.Add(this.OccupiedSpaceLabel);
+      this.leftPanel.Controls.Add(this.capacityFill);
+      this.leftPanel.Controls.Add(this.capacityBar);
+      this.leftPanel.Controls.Add(this.fileListView);
+      this.leftPanel.Controls.Add(this.recorderComboBox);
+      this.leftPanel.Controls.Add(this.rightPanel);
+      this.leftPanel.Controls.Add(this.EraseButton);
+      this.leftPanel.Controls.Add(this.addFilesButton);
+      this.leftPanel.Controls.Add(this.addFolderButton);
       this.leftPanel.Name = "leftPanel";
-      resources.ApplyResources((object) this.StatusLabel, "StatusLabel");
+      resources.ApplyResources(this.StatusLabel, "StatusLabel");
       this.StatusLabel.BackColor = Color.Transparent;
       this.StatusLabel.MaximumSize = new Size(200, 13);
       this.StatusLabel.Name = "StatusLabel";
-      resources.ApplyResources((object) this.warningPanel, "warningPanel");
+      resources.ApplyResources(this.warningPanel, "warningPanel");
       this.warningPanel.BackColor = Color.FromArgb(255, 255, 225);
       this.warningPanel.BorderStyle = BorderStyle.FixedSingle;
-      this.warningPanel.Controls.Add((Control) this.BusyIcon);
-      this.warningPanel.Controls.Add((Control) this.PromptLabel);
+      this.warningPanel.Controls.Add(this.BusyIcon);
+      this.warningPanel.Controls.Add(this.PromptLabel);
       this.warningPanel.MaximumSize = new Size(692, 80);
       this.warningPanel.MinimumSize = new Size(692, 80);
       this.warningPanel.Name = "warningPanel";
-      resources.ApplyResources((object) this.BusyIcon, "BusyIcon");
+      resources.ApplyResources(this.BusyIcon, "BusyIcon");
       this.BusyIcon.BackColor = Color.White;
       this.BusyIcon.MaximumSize = new Size(40, 40);
       this.BusyIcon.MinimumSize = new Size(40, 40);
       this.BusyIcon.Name = "BusyIcon";
       this.BusyIcon.TabStop = false;
-      resources.ApplyResources((object) this.PromptLabel, "PromptLabel");
+      resources.ApplyResources(this.PromptLabel, "PromptLabel");
       this.PromptLabel.BackColor = Color.Transparent;
       this.PromptLabel.ForeColor = SystemColors.ControlText;
       this.PromptLabel.Name = "PromptLabel";
-      resources.ApplyResources((object) this.DriveLabel, "DriveLabel");
+      resources.ApplyResources(this.DriveLabel, "DriveLabel");
       this.DriveLabel.Name = "DriveLabel";
-      resources.ApplyResources((object) this.FreeSpaceLabel, "FreeSpaceLabel");
+      resources.ApplyResources(this.FreeSpaceLabel, "FreeSpaceLabel");
       this.FreeSpaceLabel.BackColor = Color.Transparent;
       this.FreeSpaceLabel.Name = "FreeSpaceLabel";
-      resources.ApplyResources((object) this.DiscImageButton, "DiscImageButton");
+      resources.ApplyResources(this.DiscImageButton, "DiscImageButton");
       this.DiscImageButton.Name = "DiscImageButton";
       this.DiscImageButton.UseVisualStyleBackColor = true;
       this.DiscImageButton.Click += new EventHandler(this.OnBrowseImageClick);
-      resources.ApplyResources((object) this.OccupiedSpaceLabel, "OccupiedSpaceLabel");
+      resources.ApplyResources(this.OccupiedSpaceLabel, "OccupiedSpaceLabel");
       this.OccupiedSpaceLabel.BackColor = Color.Transparent;
       this.OccupiedSpaceLabel.Name = "OccupiedSpaceLabel";
-      resources.ApplyResources((object) this.capacityFill, "capacityFill");
+      resources.ApplyResources(this.capacityFill, "capacityFill");
       this.capacityFill.BackColor = SystemColors.Control;
       this.capacityFill.Name = "capacityFill";
       this.capacityFill.TabStop = false;
-      resources.ApplyResources((object) this.capacityBar, "capacityBar");
+      resources.ApplyResources(this.capacityBar, "capacityBar");
       this.capacityBar.BackColor = SystemColors.Window;
       this.capacityBar.BorderStyle = BorderStyle.FixedSingle;
       this.capacityBar.Name = "capacityBar";
       this.capacityBar.TabStop = false;
       this.fileListView.AllowDrop = true;
-      resources.ApplyResources((object) this.fileListView, "fileListView");
+      resources.ApplyResources(this.fileListView, "fileListView");
       this.fileListView.Columns.AddRange(new ColumnHeader[4]
       {
         this.NameColumnHeader,
@@ -155,88 +155,88 @@ namespace FreeDiscBurner
       this.fileListView.DragEnter += new DragEventHandler(this.OnDragEnter);
       this.fileListView.SelectedIndexChanged += new EventHandler(this.OnSelectionChanged);
       this.fileListView.KeyPress += new KeyPressEventHandler(this.OnKeyPress);
-      resources.ApplyResources((object) this.NameColumnHeader, "NameColumnHeader");
-      resources.ApplyResources((object) this.sizeColumnHeader, "sizeColumnHeader");
-      resources.ApplyResources((object) this.TypeColumnHeader, "TypeColumnHeader");
-      resources.ApplyResources((object) this.DateColumnHeader, "DateColumnHeader");
+      resources.ApplyResources(this.NameColumnHeader, "NameColumnHeader");
+      resources.ApplyResources(this.sizeColumnHeader, "sizeColumnHeader");
+      resources.ApplyResources(this.TypeColumnHeader, "TypeColumnHeader");
+      resources.ApplyResources(this.DateColumnHeader, "DateColumnHeader");
       this.listContextMenu.Items.AddRange(new ToolStripItem[7]
       {
-        (ToolStripItem) this.addFolderMenuItem,
-        (ToolStripItem) this.addFilesMenuItem,
-        (ToolStripItem) this.removeMenuItem,
-        (ToolStripItem) this.clearAllMenuItem,
-        (ToolStripItem) this.EraseMenuItem,
-        (ToolStripItem) this.deleteMenuItem,
-        (ToolStripItem) this.checkAllMenuItem
+        this.addFolderMenuItem,
+        this.addFilesMenuItem,
+        this.removeMenuItem,
+        this.clearAllMenuItem,
+        this.EraseMenuItem,
+        this.deleteMenuItem,
+        this.checkAllMenuItem
       });
       this.listContextMenu.Name = "listContextMenu";
-      resources.ApplyResources((object) this.listContextMenu, "listContextMenu");
+      resources.ApplyResources(this.listContextMenu, "listContextMenu");
       this.listContextMenu.Opening += new CancelEventHandler(this.OnContextMenuOpening);
-      resources.ApplyResources((object) this.addFolderMenuItem, "addFolderMenuItem");
+      resources.ApplyResources(this.addFolderMenuItem, "addFolderMenuItem");
       this.addFolderMenuItem.Name = "addFolderMenuItem";
       this.addFolderMenuItem.Click += new EventHandler(this.OnBrowseFolderClick);
-      resources.ApplyResources((object) this.addFilesMenuItem, "addFilesMenuItem");
+      resources.ApplyResources(this.addFilesMenuItem, "addFilesMenuItem");
       this.addFilesMenuItem.Name = "addFilesMenuItem";
       this.addFilesMenuItem.Click += new EventHandler(this.OnBrowseFilesClick);
-      resources.ApplyResources((object) this.removeMenuItem, "removeMenuItem");
+      resources.ApplyResources(this.removeMenuItem, "removeMenuItem");
       this.removeMenuItem.Name = "removeMenuItem";
       this.removeMenuItem.Click += new EventHandler(this.DeleteSelectedItems);
-      resources.ApplyResources((object) this.clearAllMenuItem, "clearAllMenuItem");
+      resources.ApplyResources(this.clearAllMenuItem, "clearAllMenuItem");
       this.clearAllMenuItem.Name = "clearAllMenuItem";
       this.clearAllMenuItem.Click += new EventHandler(this.OnClearClick);
       this.EraseMenuItem.DropDownItems.AddRange(new ToolStripItem[2]
       {
-        (ToolStripItem) this.quickEraseMenuItem,
-        (ToolStripItem) this.fullEraseMenuItem
+        this.quickEraseMenuItem,
+        this.fullEraseMenuItem
       });
-      resources.ApplyResources((object) this.EraseMenuItem, "EraseMenuItem");
+      resources.ApplyResources(this.EraseMenuItem, "EraseMenuItem");
       this.EraseMenuItem.Name = "EraseMenuItem";
       this.quickEraseMenuItem.Name = "quickEraseMenuItem";
-      resources.ApplyResources((object) this.quickEraseMenuItem, "quickEraseMenuItem");
+      resources.ApplyResources(this.quickEraseMenuItem, "quickEraseMenuItem");
       this.quickEraseMenuItem.Click += new EventHandler(this.EraseDisc);
       this.fullEraseMenuItem.Name = "fullEraseMenuItem";
-      resources.ApplyResources((object) this.fullEraseMenuItem, "fullEraseMenuItem");
+      resources.ApplyResources(this.fullEraseMenuItem, "fullEraseMenuItem");
       this.fullEraseMenuItem.Click += new EventHandler(this.RunErase);
       this.deleteMenuItem.Name = "deleteMenuItem";
-      resources.ApplyResources((object) this.deleteMenuItem, "deleteMenuItem");
+      resources.ApplyResources(this.deleteMenuItem, "deleteMenuItem");
       this.deleteMenuItem.Click += new EventHandler(this.DeleteSelectedItems);
       this.checkAllMenuItem.Name = "checkAllMenuItem";
-      resources.ApplyResources((object) this.checkAllMenuItem, "checkAllMenuItem");
+      resources.ApplyResources(this.checkAllMenuItem, "checkAllMenuItem");
       this.checkAllMenuItem.Click += new EventHandler(this.OnCheckAllClick);
       this.fileImageList.ColorDepth = ColorDepth.Depth32Bit;
-      resources.ApplyResources((object) this.fileImageList, "fileImageList");
+      resources.ApplyResources(this.fileImageList, "fileImageList");
       this.fileImageList.TransparentColor = Color.Transparent;
-      resources.ApplyResources((object) this.recorderComboBox, "recorderComboBox");
+      resources.ApplyResources(this.recorderComboBox, "recorderComboBox");
       this.recorderComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
       this.recorderComboBox.FormattingEnabled = true;
       this.recorderComboBox.Name = "recorderComboBox";
       this.recorderComboBox.SelectedIndexChanged += new EventHandler(this.OnRecorderChanged);
-      resources.ApplyResources((object) this.rightPanel, "rightPanel");
+      resources.ApplyResources(this.rightPanel, "rightPanel");
       this.rightPanel.BackColor = SystemColors.Info;
       this.rightPanel.ForeColor = SystemColors.ControlText;
       this.rightPanel.Name = "rightPanel";
-      resources.ApplyResources((object) this.toolPanel, "toolPanel");
+      resources.ApplyResources(this.toolPanel, "toolPanel");
       this.toolPanel.BackColor = SystemColors.Info;
       this.toolPanel.Name = "toolPanel";
-      resources.ApplyResources((object) this.footerPanel, "footerPanel");
-      this.footerPanel.Controls.Add((Control) this.BurnButton);
-      this.footerPanel.Controls.Add((Control) this.OptionsButton);
+      resources.ApplyResources(this.footerPanel, "footerPanel");
+      this.footerPanel.Controls.Add(this.BurnButton);
+      this.footerPanel.Controls.Add(this.OptionsButton);
       this.footerPanel.Name = "footerPanel";
-      resources.ApplyResources((object) this.BurnButton, "BurnButton");
+      resources.ApplyResources(this.BurnButton, "BurnButton");
       this.BurnButton.Name = "BurnButton";
       this.BurnButton.UseVisualStyleBackColor = true;
       this.BurnButton.Click += new EventHandler(this.OnBurnClick);
-      resources.ApplyResources((object) this.OptionsButton, "OptionsButton");
+      resources.ApplyResources(this.OptionsButton, "OptionsButton");
       this.OptionsButton.Name = "OptionsButton";
       this.OptionsButton.UseVisualStyleBackColor = true;
       this.OptionsButton.Click += new EventHandler(this.OnOptionsClicked);
       this.sourceFileDialog.FileName = "sourceFileDialog";
       this.AllowDrop = true;
       this.AutoScaleMode = AutoScaleMode.None;
-      resources.ApplyResources((object) this, "$this");
-      this.Controls.Add((Control) this.footerPanel);
-      this.Controls.Add((Control) this.toolPanel);
-      this.Controls.Add((Control) this.leftPanel);
+      resources.ApplyResources(this, "$this");
+      this.Controls.Add(this.footerPanel);
+      this.Controls.Add(this.toolPanel);
+      this.Controls.Add(this.leftPanel);
       this.Name = nameof (Main);
       this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
       this.Load += new EventHandler(this.InitializeBurner);

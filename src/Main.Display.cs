@@ -140,9 +140,9 @@ namespace FreeDiscBurner
 				{
 					// The recorder index comes from settings and defaults to 0.
 					BurnerInfo info = burnerInfos[GetProvider().Get(SettingKey.RecorderIndex.ToString(), 0)];
-					// When discResolution is non-zero, free space stays at 0 and no excess warning
-					// is shown.
-					if (info.discResolution != 0)
+					// When discResolution is not Ok, free space stays at 0 and no excess warning is
+					// shown.
+					if (info.discResolution != DVDVideoSoft.DiscUtils.DiscResolution.Ok)
 					{
 						freeK = 0;
 					}

@@ -51,7 +51,7 @@ namespace FreeDiscBurner
                     lvItem.ImageIndex = GetIconIndex(subItem.Path);
                     lvItem.SubItems.Add(File.GetLastWriteTime(subItem.Path).ToString());
                     lvItem.SubItems.Add(GetFileTypeName(subItem.Path));
-                    lvItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)subItem.SizeOnDisc));
+                    lvItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace(subItem.SizeOnDisc));
                     lvItem.Tag = subItem;
                 }
             }
@@ -69,7 +69,7 @@ namespace FreeDiscBurner
                     discItem.ImageKey = IconKeys.DiscItem;
                     discItem.SubItems.Add(File.GetLastWriteTime(discRootItem.Path).ToString());
                     discItem.SubItems.Add(GetFileTypeName(discRootItem.Path));
-                    discItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)discRootItem.SizeOnDisc));
+                    discItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace(discRootItem.SizeOnDisc));
                     discItem.Tag = discRootItem;
                 }
 
@@ -85,7 +85,7 @@ namespace FreeDiscBurner
                     lvItem.ImageIndex = GetIconIndex(rootItem.Path);
                     lvItem.SubItems.Add(File.GetLastWriteTime(rootItem.Path).ToString());
                     lvItem.SubItems.Add(GetFileTypeName(rootItem.Path));
-                    lvItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace((double)rootItem.SizeOnDisc));
+                    lvItem.SubItems.Add(DVDVideoSoft.Utils.Functions.ConvertBytesToStringWithSpace(rootItem.SizeOnDisc));
                     lvItem.Tag = rootItem;
 
                     // Only the first main-layout item is selected and focused, so the list opens
