@@ -14,20 +14,18 @@ namespace FreeDiscBurner {
 	public partial class Main : DvsMain
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnBrowseImageClick(Object e, EventArgs o)
+		private void OnBrowseImageClick(Object sender, EventArgs e)
 		{
-			OpenFileDialog s = new OpenFileDialog();
-			s.Title = Messages.Strings.Get(5456);
-			s.Filter = Messages.Strings.Get(5488);
-			s.RestoreDirectory = true;
+			OpenFileDialog dialog = new OpenFileDialog();
+			dialog.Title = Messages.Strings.Get(5456);
+			dialog.Filter = Messages.Strings.Get(5488);
+			dialog.RestoreDirectory = true;
 			// The folder of the last chosen image is stored under the output-folder key and reused
 			// as the dialog's starting folder.
-			string t = GetProvider().Get(PN.OutputFolder.ToString(), string.Empty);
-			s.InitialDirectory = t;
-			if (s.ShowDialog() == DialogResult.OK) {
-				t = Path.GetDirectoryName(s.FileName);
-				GetProvider().set(PN.OutputFolder.ToString(), t);
-				imagePath = s.FileName;
+			dialog.InitialDirectory = GetProvider().Get(PN.OutputFolder.ToString(), string.Empty);
+			if (dialog.ShowDialog() == DialogResult.OK) {
+				GetProvider().set(PN.OutputFolder.ToString(), Path.GetDirectoryName(dialog.FileName));
+				imagePath = dialog.FileName;
 
 				// The list is reset to the root folder and the layout emptied, so the image
 				// becomes the only entry shown.
@@ -35,17 +33,14 @@ namespace FreeDiscBurner {
 				layout.DelAll();
 				RefreshFileList();
 
-				FileInfo v = new FileInfo(imagePath);
-				string x = v.LastWriteTime.ToString();
-				string y = Functions.ConvertBytesToStringWithSpace((double)v.Length);
+				FileInfo file = new FileInfo(imagePath);
 
-				ListViewItem ag = fileListView.Items.Add(v.Name);
-				ag.ImageIndex = GetIconIndex(imagePath);
-				string z = GetFileTypeName(imagePath);
+				ListViewItem item = fileListView.Items.Add(file.Name);
+				item.ImageIndex = GetIconIndex(imagePath);
 
-				ag.SubItems.Add(x);
-				ag.SubItems.Add(z);
-				ag.SubItems.Add(y);
+				item.SubItems.Add(file.LastWriteTime.ToString());
+				item.SubItems.Add(GetFileTypeName(imagePath));
+				item.SubItems.Add(Functions.ConvertBytesToStringWithSpace(file.Length));
 
 				UpdateSpaceDisplay();
 				// While an image is listed, adding files or folders, and dropping onto the list,
@@ -66,14 +61,11 @@ namespace FreeDiscBurner {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void PushRootFolder()
 		{
-			DVDVideoSoft.Utils.MyFolderItem o;
-			int r = GetIconIndex("");
-			o = new DVDVideoSoft.Utils.MyFolderItem(Messages.Strings.Get(5536), "", r, 0);
-			folderStack.Push(o);
+			folderStack.Push(new DVDVideoSoft.Utils.MyFolderItem(Messages.Strings.Get(5536), "", GetIconIndex(""), 0));
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void GoBack(Object e, EventArgs o) {
+        private void GoBack(Object sender, EventArgs e) {
             if (folderStack.Count != 0) {
                 folderStack.Pop();
                 PopulateFileList(GetCurrentPath());
@@ -101,35 +93,31 @@ namespace FreeDiscBurner {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void AddPath(string e)
+		private void AddPath(string path)
 		{
 			try {
-				IMediaItem o;
-				if (Directory.Exists(e)) {
-					IMediaItem s;
-					s = layout.SearchAnyItem(layout.AddDirectory(e));
-					ResetItemNames(s);
+				if (Directory.Exists(path)) {
+					ResetItemNames(layout.SearchAnyItem(layout.AddDirectory(path)));
 				}
-				else if (File.Exists(e)) {
-					o = layout.SearchAnyItem(layout.AddFile(e));
-					ResetItemNames(o);
+				else if (File.Exists(path)) {
+					ResetItemNames(layout.SearchAnyItem(layout.AddFile(path)));
 				}
 				// Only the visible list is cleared here; the caller refills it through
 				// RefreshFileList once all paths are added.
 				fileListView.Items.Clear();
 			}
-			catch (Exception t) {
-				DvsMain.Log.Error(t.ToString());
+			catch (Exception ex) {
+				DvsMain.Log.Error(ex.ToString());
 				MessageBox.Show(StringResources.CannotAddThisFolder, StringResources.BurnFreeCd);
 			}
 		}
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ResetItemNames(IMediaItem e) {
-            e.NameDefinedByUser = e.DisplayName;
+        private void ResetItemNames(IMediaItem item) {
+            item.NameDefinedByUser = item.DisplayName;
 
-            if (e.SubItems != null) {
-                foreach (var found1 in e.SubItems) {
-                    ResetItemNames(found1);
+            if (item.SubItems != null) {
+                foreach (var subItem in item.SubItems) {
+                    ResetItemNames(subItem);
                 }
             }
         }
@@ -141,24 +129,24 @@ namespace FreeDiscBurner {
             clearAllMenuItem.Enabled = (layout.GetRootItemCount() != 0);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnColumnClick(object e, ColumnClickEventArgs o)
+		private void OnColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			// Clicking the sorted column again flips the order; a new column always starts
 			// ascending.
-			if (o.Column == columnSorter.SortColumn) {
+			if (e.Column == columnSorter.SortColumn) {
 				columnSorter.Order = columnSorter.Order == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
 			} else {
-				columnSorter.SortColumn = o.Column;
+				columnSorter.SortColumn = e.Column;
 				columnSorter.Order = SortOrder.Ascending;
 			}
 			fileListView.Sort();
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnSelectionChanged(Object e, EventArgs o)
+		private void OnSelectionChanged(Object sender, EventArgs e)
 		{
-			IMediaItem s;
-			string t;
+			IMediaItem found;
+			string path;
 			if (fileListView.SelectedItems.Count == 1) {
 				if (GetCurrentPath() == "") {
 					addFilesButton.Enabled = false;
@@ -181,27 +169,22 @@ namespace FreeDiscBurner {
 				// Only rows drawn in the normal window text colour are opened as folders; other
 				// colours are left alone.
 				if (item.ForeColor == SystemColors.WindowText) {
-					s = layout.SearchAnyItem(((IMediaItem)item.Tag).Path, true);
-					if (s != null) {
-						t = s.Path;
+					found = layout.SearchAnyItem(((IMediaItem)item.Tag).Path, true);
+					if (found != null) {
+						path = found.Path;
 					} else {
 						return;
 					}
 
-					int u;
-					u = GetIconIndex("");
-
-					DVDVideoSoft.Utils.MyFolderItem v;
 					// The new entry records the stack depth before the push as its level, so the
 					// root entry is at level 0.
-					v = new DVDVideoSoft.Utils.MyFolderItem(item.Text, t, u, folderStack.Count);
-					folderStack.Push(v);
-					PopulateFileList(t);
+					folderStack.Push(new DVDVideoSoft.Utils.MyFolderItem(item.Text, path, GetIconIndex(""), folderStack.Count));
+					PopulateFileList(path);
 				}
 			}
 		}
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnDragDrop(object e, DragEventArgs o)
+		private void OnDragDrop(object sender, DragEventArgs e)
 		{
 			int i;
 
@@ -211,12 +194,11 @@ namespace FreeDiscBurner {
 				return;
 			}
 
-			string[] s;
 			// Called only after OnDragEnter accepted FileDrop data, so the result is expected to
 			// be a path array.
-			s = (string[])o.Data.GetData(DataFormats.FileDrop, false);
-			for (i = 0; i < s.Length; i++) {
-				AddPath(s[i]);
+			string[] paths = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+			for (i = 0; i < paths.Length; i++) {
+				AddPath(paths[i]);
             }
 
             BurnButton.Enabled = true;
@@ -228,21 +210,21 @@ namespace FreeDiscBurner {
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnDragEnter(object e, DragEventArgs o)
+		private void OnDragEnter(object sender, DragEventArgs e)
 		{
-			if (o.Data.GetDataPresent(DataFormats.FileDrop)) {
-				o.Effect = DragDropEffects.All;
+			if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+				e.Effect = DragDropEffects.All;
 			} else {
-				o.Effect = DragDropEffects.None;
+				e.Effect = DragDropEffects.None;
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnKeyPress(object e, KeyPressEventArgs o)
+		private void OnKeyPress(object sender, KeyPressEventArgs e)
 		{
-			switch (o.KeyChar) {
+			switch (e.KeyChar) {
 				// Enter opens the selected folder just as a selection change does.
-				case (char)13:
+				case (char)Keys.Enter:
 					OnSelectionChanged(this, null);
 					break;
 				case '.':
@@ -255,7 +237,7 @@ namespace FreeDiscBurner {
 						DeleteSelectedItems(this, null);
 					}
 					break;
-            case (char)8:
+            case (char)Keys.Back:
                     // The add buttons follow the current path before going back, so they reflect
                     // the folder being left, not the one returned to.
                     if (GetCurrentPath() == "") {

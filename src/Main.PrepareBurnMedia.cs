@@ -19,12 +19,12 @@ namespace FreeDiscBurner
 		/// family, and optionally loads the disc's existing files and folders into the secondary
 		/// layout.
 		/// </summary>
-		private void PrepareBurnMedia (BurnerInfo e, bool updateIsoContent)
+		private void PrepareBurnMedia (BurnerInfo info, bool updateIsoContent)
 		{
-			IList<DiscWriteSpeedInfo> w = null;
-			string s = String.Empty;
-			double sval = 0;
-			double spd = 0;
+			IList<DiscWriteSpeedInfo> speeds = null;
+			string speedKey = String.Empty;
+			double savedSpeed = 0;
+			double speed = 0;
 			int idx = 0, curSpeed = 0;
 
 			if (DvsMain.Log.IsInfoEnabled)
@@ -35,69 +35,70 @@ namespace FreeDiscBurner
 			if (optionsForm.SpeedCombo != null)
 			{
 				optionsForm.SpeedCombo.Enabled = true;
-				w = e.MediaWriteSpeeds;
+				speeds = info.MediaWriteSpeeds;
 
 				// A null speed list and an empty one each get a single placeholder entry with
 				// value 0, so the combo is never left empty.
-				if (w == null)
+				if (speeds == null)
 				{
 					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.Get(7684)));
 				}
-				else if (w.Count == 0)
+				else if (speeds.Count == 0)
 				{
 					optionsForm.SpeedCombo.Items.Add(new ComboBoxItem<int>(0, Messages.Strings.Get(7600)));
 				}
 				else
 				{
-					for (idx = 0; idx < w.Count; idx++)
+					for (idx = 0; idx < speeds.Count; idx++)
 					{
-						spd = AllDiscSpec.GetDriveRecordingSpeed(e.InsertedDiscRecorderType, (uint)w[idx].WriteSpeed);
-						optionsForm.SpeedCombo.Items.Add(spd.ToString() + Messages.Strings.Get(7618));
+						speed = AllDiscSpec.GetDriveRecordingSpeed(info.InsertedDiscRecorderType, (uint)speeds[idx].WriteSpeed);
+						optionsForm.SpeedCombo.Items.Add(speed.ToString() + Messages.Strings.Get(7618));
 						// Resetting to index 0 on every pass leaves the first entry selected when
 						// no saved speed matches below.
 						optionsForm.SpeedCombo.SelectedIndex = 0;
 					}
 
-					if (e.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdr ||
-					    e.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrom ||
-					    e.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrw)
+					if (info.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdr ||
+					    info.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrom ||
+					    info.InsertedDiscRecorderType == BurnMediaPhysicalType.Cdrw)
 					{
-						s = Messages.Strings.Get(7626);
+						speedKey = Messages.Strings.Get(7626);
 					}
-					else if (e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvddashr ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.DvddashrDuallayer ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvddashrw ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdplusr ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.DvdplusrDuallayer ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdplusrw ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.DvdplusrwDuallayer ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdram ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdrom)
+					else if (info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvddashr ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.DvddashrDuallayer ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvddashrw ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdplusr ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.DvdplusrDuallayer ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdplusrw ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.DvdplusrwDuallayer ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdram ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Dvdrom)
 					{
-						s = Messages.Strings.Get(7644);
+						speedKey = Messages.Strings.Get(7644);
 					}
-					else if (e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdr ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdre ||
-					         e.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdrom)
+					else if (info.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdr ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdre ||
+					         info.InsertedDiscRecorderType == BurnMediaPhysicalType.Bdrom)
 					{
-						s = Messages.Strings.Get(7664);
+						speedKey = Messages.Strings.Get(7664);
 					}
 
-					// For a recorder type outside the CD, DVD and Blu-ray groups, s stays empty
-					// and that empty key is still looked up. A failed parse leaves sval at 0.
-					double.TryParse(GetProvider().Get(s, String.Empty), out sval);
+					// For a recorder type outside the CD, DVD and Blu-ray groups, speedKey stays
+					// empty and that empty key is still looked up. A failed parse leaves savedSpeed
+					// at 0.
+					double.TryParse(GetProvider().Get(speedKey, String.Empty), out savedSpeed);
 
-					for (idx = 0; idx < w.Count; idx++)
+					for (idx = 0; idx < speeds.Count; idx++)
 					{
-						curSpeed = w[idx].WriteSpeed;
+						curSpeed = speeds[idx].WriteSpeed;
 						// The first speed not above the saved value is chosen. For example, with
 						// speeds 16, 8, 4 and a saved 10, index 1 (8) is selected and 8 is stored
 						// back.
-						if (sval >= curSpeed)
+						if (savedSpeed >= curSpeed)
 						{
 							optionsForm.SpeedCombo.SelectedIndex = idx;
 							GetProvider().set(SettingKey.SpeedIndex.ToString(), optionsForm.SpeedCombo.SelectedIndex);
-							GetProvider().set(s, curSpeed.ToString());
+							GetProvider().set(speedKey, curSpeed.ToString());
 							break;
 						}
 					}
@@ -108,30 +109,24 @@ namespace FreeDiscBurner
 			{
 				secondaryLayout.DelAll();
 
-				if (!e.IsInsertedDiscBlank)
+				if (!info.IsInsertedDiscBlank)
 				{
 					secondaryLayout.DelAll();
 
-					if (Directory.Exists(e.DeviceLetter))
+					if (Directory.Exists(info.DeviceLetter))
 					{
-						var x = new MediaFileLayout();
-
 						// Only the top-level entries of the disc root are added; each subfolder is
 						// added as a single directory item.
-						using (var items = x.AddDirectory(e.DeviceLetter).SubItems.GetEnumerator())
+						foreach (var item in new MediaFileLayout().AddDirectory(info.DeviceLetter).SubItems)
 						{
-						    while (items.MoveNext())
-						    {
-						        var item = items.Current;
-						        if (item.IsDirectory)
-						        {
-								    secondaryLayout.AddDirectory(item.Path);
-						        }
-						        else
-						        {
-								    secondaryLayout.AddFile(item.Path);
-						        }
-						    }
+							if (item.IsDirectory)
+							{
+								secondaryLayout.AddDirectory(item.Path);
+							}
+							else
+							{
+								secondaryLayout.AddFile(item.Path);
+							}
 						}
 					}
 				}

@@ -215,8 +215,7 @@ namespace FreeDiscBurner
 			progressForm.SetCaptionBase(OfferWindowTitle, true);
 			try
 			{
-                SHFILEINFO shFileInfo;
-                shFileInfo = new SHFILEINFO();
+                SHFILEINFO shFileInfo = new SHFILEINFO();
 				// The drive's small shell icon is fetched for its letter; any failure leaves the
 				// line without an icon.
 				WinApi.SHGetFileInfo(burnerInfos[GetProvider().Get(SettingKey.RecorderIndex.ToString(), 0)].DeviceLetter, 0, ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), WinApi.SHGFI_ICON | WinApi.SHGFI_SMALLICON);

@@ -192,11 +192,10 @@ namespace FreeDiscBurner
 				Log.Info(Resources.LangFuncCallGetCurDate);
 
 			DateTime dt = DateTime.Now;
-			int Year = dt.Year;
 
 			// Year, then month and day padded to two digits, so month 3 becomes "03", followed by
 			// the localized suffix.
-			string res = Year.ToString() + "." + dt.Month.ToString("D2") + "." + dt.Day.ToString("D2") + Resources.LangDateLabelSuffix;
+			string res = dt.Year.ToString() + "." + dt.Month.ToString("D2") + "." + dt.Day.ToString("D2") + Resources.LangDateLabelSuffix;
 
 			if (Log.IsTraceEnabled)
 				Log.Info(Resources.LangGetCurDateDone);

@@ -108,7 +108,7 @@ namespace FreeDiscBurner
 			return str;
 		}
 
-		private void InitializeBurner(object e, EventArgs o)
+		private void InitializeBurner(object sender, EventArgs e)
 		{
 			if (Log.IsInfoEnabled)
 			{
@@ -153,7 +153,7 @@ namespace FreeDiscBurner
 			}
 		}
 
-		private void OnMainResize(object e, EventArgs o)
+		private void OnMainResize(object sender, EventArgs e)
 		{
 			if (Log.IsTraceEnabled)
 			{
@@ -166,7 +166,7 @@ namespace FreeDiscBurner
 			}
 		}
 
-		private void RestoreListColumns(object e, EventArgs o)
+		private void RestoreListColumns(object sender, EventArgs e)
 		{
 			if (Log.IsTraceEnabled)
 			{
@@ -218,7 +218,7 @@ namespace FreeDiscBurner
 			}
 		}
 
-		private void OnOptionsClicked(object e, EventArgs o)
+		private void OnOptionsClicked(object sender, EventArgs e)
 		{
 			if (Log.IsInfoEnabled)
 			{
@@ -246,7 +246,7 @@ namespace FreeDiscBurner
 			}
 		}
 
-		private void EraseDisc(object e, EventArgs o)
+		private void EraseDisc(object sender, EventArgs e)
 		{       
 			if (Log.IsInfoEnabled)
 			{
@@ -283,19 +283,19 @@ namespace FreeDiscBurner
 			// queued while this one runs.
 			SetControlStates(false);
 
-			InputParamsToErase iptE = new InputParamsToErase();
-			iptE.ClientName = Messages.Strings.Get(3046);
-			iptE.ExclusiveAccess = true;
-			iptE.RepairUnrecognizedRwMedia = false;
+			InputParamsToErase inputParams = new InputParamsToErase();
+			inputParams.ClientName = Messages.Strings.Get(3046);
+			inputParams.ExclusiveAccess = true;
+			inputParams.RepairUnrecognizedRwMedia = false;
 			// Quick erase only; unrecognized rewritable media is not repaired.
-			iptE.FullErase = false;
-			iptE.EjectMedia = GetProvider().Get(Messages.Strings.Get(3076), true);
+			inputParams.FullErase = false;
+			inputParams.EjectMedia = GetProvider().Get(Messages.Strings.Get(3076), true);
 
 			// Clear leftover progress from an earlier task before the worker begins reporting.
 			progressForm.HideAndClear();
 			ShowRecorderInfo();
 			burnWorker.Start(new BurnerTaskDef(false, GetProvider().Get(Main.SettingKey.RecorderIndex.ToString(), 0), true,
-			                                   iptE, false, null, false, null, false, null, false, null),
+			                                   inputParams, false, null, false, null, false, null, false, null),
 			                 locMgr.CurrentCulture);
 
 			// The close button stays disabled so the progress window cannot be dismissed while the
