@@ -62,16 +62,16 @@ namespace FreeDiscBurner
 			string nameY = itemY.Text;
 			string dateTextX = itemX.SubItems[1].Text;
 			string dateTextY = itemY.SubItems[1].Text;
-			string textX = itemX.SubItems[2].Text;
-			string textY = itemY.SubItems[2].Text;
+			string typeX = itemX.SubItems[2].Text;
+			string typeY = itemY.SubItems[2].Text;
 
 			// Only rows whose Tag holds an IMediaItem can be compared by folder or size. Any other
 			// untagged row compares as equal.
 			if (itemX.Tag == null || itemY.Tag == null)
 				return 0;
 
-			double size_x = ((IMediaItem)(itemX.Tag)).SizeOnDisc;
-			double size_y = ((IMediaItem)(itemY.Tag)).SizeOnDisc;
+			double sizeX = ((IMediaItem)(itemX.Tag)).SizeOnDisc;
+			double sizeY = ((IMediaItem)(itemY.Tag)).SizeOnDisc;
 
 			// Directories go before files
 			if (((IMediaItem)itemX.Tag).IsDirectory)
@@ -107,11 +107,11 @@ namespace FreeDiscBurner
 					break;
 
 				case 2:
-					result = textX.CompareTo(textY);
+					result = typeX.CompareTo(typeY);
 					break;
 
 				case 3:
-					result = size_x.CompareTo(size_y);
+					result = sizeX.CompareTo(sizeY);
 					break;
 			}
 

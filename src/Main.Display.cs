@@ -69,8 +69,7 @@ namespace FreeDiscBurner
 			}
 			else
 			{
-				BurnEventArgs e1 = new BurnEventArgs(burnerInfos);
-				PopulateDriveCombo(null, e1);
+				PopulateDriveCombo(null, new BurnEventArgs(burnerInfos));
 			}
 
 			if (Log.IsInfoEnabled)

@@ -138,17 +138,17 @@ namespace Startup
 				if (splash != null) {
 					CloseForm(splash);
 				}
-				var f = new ShowRetCodeForm(
+				var errorForm = new ShowRetCodeForm(
 					Programs.GetHumanName(programName),
 					(string)GetExceptionMessage(ex),
 					ShowRetCodeForm.Mode.InternalError) {
 						ProgramPageUrlSubstring =
 							Programs.GetProgramPageUrlSubstring(programName),
 				};
-				SetFormIcon(f,
+				SetFormIcon(errorForm,
 					FreeDiscBurner.Properties.Resources.MainIcon);
 				// The dialog has no owner because the main window was never built.
-				f.ShowModal(null);
+				errorForm.ShowModal(null);
 			}
 
 			// Application.Run blocks until the main window closes. The early return means the

@@ -8,21 +8,21 @@ namespace ModuleResolution
     {
         internal delegate void ValueCallback(object o);
 
-        internal static object moduleHandle;
+        internal static object manifestModule;
 
 		/// <summary>
-		/// Binds each static field of the delegate type at TypeDef row typemdt to a method resolved
-		/// from that field's own token. For example, typemdt 5 gives type token 0x02000005, and
+		/// Binds each static field of the delegate type at TypeDef row typeDefRow to a method resolved
+		/// from that field's own token. For example, typeDefRow 5 gives type token 0x02000005, and
 		/// field token 0x04000012 plus 0x06000000 gives 0x0A000012.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void BindDelegates(int typemdt)
+		internal static void BindDelegates(int typeDefRow)
 		{
-			Type delegateType = ResolveType(moduleHandle, 0x02000000 + typemdt);
+			Type delegateType = ResolveType(manifestModule, 0x02000000 + typeDefRow);
 			FieldInfo[] fields = delegateType.GetFields();
 			for (int i = 0; i < fields.Length; i++) {
 				FieldInfo field = fields[i];
-				MethodInfo method = (MethodInfo)ResolveMethod(moduleHandle,
+				MethodInfo method = (MethodInfo)ResolveMethod(manifestModule,
 					GetMetadataToken(field) + 0x06000000);
 				// The target is null because the fields are static. CreateDelegate throws
 				// ArgumentException unless the resolved method is static and matches the
@@ -46,10 +46,9 @@ namespace ModuleResolution
 		static DelegateBinder()
 		{
 			EnsureInitialized();
-			object modref = GetManifestModule(
+			manifestModule = GetManifestModule(
 				GetTypeFromHandle(
 				typeof(DelegateBinder).TypeHandle).Assembly);
-			moduleHandle = modref;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
